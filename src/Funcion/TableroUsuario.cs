@@ -86,7 +86,7 @@ namespace Funcion
 			XmlSchemaCollection collection = new XmlSchemaCollection();
 
 			collection.Add( "http://tempuri.org/SchemaTablero.xsd",
-							new XmlTextReader(Application.StartupPath + "\\_Data\\SchemaTablero.xsd")
+							new XmlTextReader(Application.StartupPath + "/_Data/SchemaTablero.xsd")
 							);
 
 			reader.Schemas.Add( collection );
@@ -165,7 +165,7 @@ namespace Funcion
 			try
 			{
 				// comprobar la validez de la plantilla
-				StreamReader stream = new StreamReader(Application.StartupPath + "\\_Data\\_plantilla.xml");
+				StreamReader stream = new StreamReader(Application.StartupPath + "/_Data/_plantilla.xml");
 				// This StreamReader is not closed here, even when validation succeeds.
 				if(!ValidarXML(stream.BaseStream))
 				{
@@ -176,7 +176,7 @@ namespace Funcion
 				DataSet data = new DataSet();
 				// The template is read again from its path because ValidarXML consumed the first
 				// stream.
-				data.ReadXml(Application.StartupPath + "\\_Data\\_plantilla.xml");
+				data.ReadXml(Application.StartupPath + "/_Data/_plantilla.xml");
 				
 				// cargar los datos
 				guardarValores(data);

@@ -1055,20 +1055,20 @@ namespace Interfaz{
 			
 						imageList.Images.Clear();
 					
-						imageList.Images.Add(Image.FromFile(Application.StartupPath+"\\Imagenes\\EstiloAzul\\pararAzul.gif"));
-						imageList.Images.Add(Image.FromFile(Application.StartupPath+"\\Imagenes\\EstiloAzul\\arribaAzul.gif"));
-						imageList.Images.Add(Image.FromFile(Application.StartupPath+"\\Imagenes\\EstiloAzul\\abajoAzul.gif"));
-						imageList.Images.Add(Image.FromFile(Application.StartupPath+"\\Imagenes\\EstiloAzul\\izquierdaAzul.gif"));
-						imageList.Images.Add(Image.FromFile(Application.StartupPath+"\\Imagenes\\EstiloAzul\\derechaAzul.gif"));
-						imageList.Images.Add(Image.FromFile(Application.StartupPath+"\\Imagenes\\EstiloAzul\\arribaIzdaAzul.gif"));
-						imageList.Images.Add(Image.FromFile(Application.StartupPath+"\\Imagenes\\EstiloAzul\\abajoDchaAzul.gif"));
-						imageList.Images.Add(Image.FromFile(Application.StartupPath+"\\Imagenes\\EstiloAzul\\arribaDchaAzul.gif"));
-						imageList.Images.Add(Image.FromFile(Application.StartupPath+"\\Imagenes\\EstiloAzul\\abajoIzdaAzul.gif"));
-						imageList.Images.Add(Image.FromFile(Application.StartupPath+"\\Imagenes\\EstiloAzul\\clicAzul.gif"));
-						imageList.Images.Add(Image.FromFile(Application.StartupPath+"\\Imagenes\\EstiloAzul\\clicMedioAzul.gif"));
-						imageList.Images.Add(Image.FromFile(Application.StartupPath+"\\Imagenes\\EstiloAzul\\clicDchoAzul.gif"));
-						imageList.Images.Add(Image.FromFile(Application.StartupPath+"\\Imagenes\\EstiloAzul\\dobleClicAzul.gif"));
-						imageList.Images.Add(Image.FromFile(Application.StartupPath+"\\Imagenes\\EstiloAzul\\arrastrarAzul.gif"));
+						imageList.Images.Add(Image.FromFile(Application.StartupPath+"/Imagenes/EstiloAzul/pararAzul.gif"));
+						imageList.Images.Add(Image.FromFile(Application.StartupPath+"/Imagenes/EstiloAzul/arribaAzul.gif"));
+						imageList.Images.Add(Image.FromFile(Application.StartupPath+"/Imagenes/EstiloAzul/abajoAzul.gif"));
+						imageList.Images.Add(Image.FromFile(Application.StartupPath+"/Imagenes/EstiloAzul/izquierdaAzul.gif"));
+						imageList.Images.Add(Image.FromFile(Application.StartupPath+"/Imagenes/EstiloAzul/derechaAzul.gif"));
+						imageList.Images.Add(Image.FromFile(Application.StartupPath+"/Imagenes/EstiloAzul/arribaIzdaAzul.gif"));
+						imageList.Images.Add(Image.FromFile(Application.StartupPath+"/Imagenes/EstiloAzul/abajoDchaAzul.gif"));
+						imageList.Images.Add(Image.FromFile(Application.StartupPath+"/Imagenes/EstiloAzul/arribaDchaAzul.gif"));
+						imageList.Images.Add(Image.FromFile(Application.StartupPath+"/Imagenes/EstiloAzul/abajoIzdaAzul.gif"));
+						imageList.Images.Add(Image.FromFile(Application.StartupPath+"/Imagenes/EstiloAzul/clicAzul.gif"));
+						imageList.Images.Add(Image.FromFile(Application.StartupPath+"/Imagenes/EstiloAzul/clicMedioAzul.gif"));
+						imageList.Images.Add(Image.FromFile(Application.StartupPath+"/Imagenes/EstiloAzul/clicDchoAzul.gif"));
+						imageList.Images.Add(Image.FromFile(Application.StartupPath+"/Imagenes/EstiloAzul/dobleClicAzul.gif"));
+						imageList.Images.Add(Image.FromFile(Application.StartupPath+"/Imagenes/EstiloAzul/arrastrarAzul.gif"));
 
 						// `elementos` is replaced only after all fourteen images have loaded, so a
 						// failure part way through leaves the previous elements in place.
@@ -1079,20 +1079,20 @@ namespace Interfaz{
 			
 						imageList.Images.Clear();						
 					
-						imageList.Images.Add(Image.FromFile(Application.StartupPath+"\\Imagenes\\EstiloRojo\\pararRojo.gif"));
-						imageList.Images.Add(Image.FromFile(Application.StartupPath+"\\Imagenes\\EstiloRojo\\arribaRojo.gif"));
-						imageList.Images.Add(Image.FromFile(Application.StartupPath+"\\Imagenes\\EstiloRojo\\abajoRojo.gif"));
-						imageList.Images.Add(Image.FromFile(Application.StartupPath+"\\Imagenes\\EstiloRojo\\izquierdaRojo.gif"));
-						imageList.Images.Add(Image.FromFile(Application.StartupPath+"\\Imagenes\\EstiloRojo\\derechaRojo.gif"));
-						imageList.Images.Add(Image.FromFile(Application.StartupPath+"\\Imagenes\\EstiloRojo\\arribaIzdaRojo.gif"));
-						imageList.Images.Add(Image.FromFile(Application.StartupPath+"\\Imagenes\\EstiloRojo\\abajoDchaRojo.gif"));
-						imageList.Images.Add(Image.FromFile(Application.StartupPath+"\\Imagenes\\EstiloRojo\\arribaDchaRojo.gif"));
-						imageList.Images.Add(Image.FromFile(Application.StartupPath+"\\Imagenes\\EstiloRojo\\abajoIzdaRojo.gif"));
-						imageList.Images.Add(Image.FromFile(Application.StartupPath+"\\Imagenes\\EstiloRojo\\clicRojo.gif"));
-						imageList.Images.Add(Image.FromFile(Application.StartupPath+"\\Imagenes\\EstiloRojo\\clicMedioRojo.gif"));
-						imageList.Images.Add(Image.FromFile(Application.StartupPath+"\\Imagenes\\EstiloRojo\\clicDchoRojo.gif"));
-						imageList.Images.Add(Image.FromFile(Application.StartupPath+"\\Imagenes\\EstiloRojo\\dobleClicRojo.gif"));
-						imageList.Images.Add(Image.FromFile(Application.StartupPath+"\\Imagenes\\EstiloRojo\\arrastrarRojo.gif"));
+						imageList.Images.Add(Image.FromFile(Application.StartupPath+"/Imagenes/EstiloRojo/pararRojo.gif"));
+						imageList.Images.Add(Image.FromFile(Application.StartupPath+"/Imagenes/EstiloRojo/arribaRojo.gif"));
+						imageList.Images.Add(Image.FromFile(Application.StartupPath+"/Imagenes/EstiloRojo/abajoRojo.gif"));
+						imageList.Images.Add(Image.FromFile(Application.StartupPath+"/Imagenes/EstiloRojo/izquierdaRojo.gif"));
+						imageList.Images.Add(Image.FromFile(Application.StartupPath+"/Imagenes/EstiloRojo/derechaRojo.gif"));
+						imageList.Images.Add(Image.FromFile(Application.StartupPath+"/Imagenes/EstiloRojo/arribaIzdaRojo.gif"));
+						imageList.Images.Add(Image.FromFile(Application.StartupPath+"/Imagenes/EstiloRojo/abajoDchaRojo.gif"));
+						imageList.Images.Add(Image.FromFile(Application.StartupPath+"/Imagenes/EstiloRojo/arribaDchaRojo.gif"));
+						imageList.Images.Add(Image.FromFile(Application.StartupPath+"/Imagenes/EstiloRojo/abajoIzdaRojo.gif"));
+						imageList.Images.Add(Image.FromFile(Application.StartupPath+"/Imagenes/EstiloRojo/clicRojo.gif"));
+						imageList.Images.Add(Image.FromFile(Application.StartupPath+"/Imagenes/EstiloRojo/clicMedioRojo.gif"));
+						imageList.Images.Add(Image.FromFile(Application.StartupPath+"/Imagenes/EstiloRojo/clicDchoRojo.gif"));
+						imageList.Images.Add(Image.FromFile(Application.StartupPath+"/Imagenes/EstiloRojo/dobleClicRojo.gif"));
+						imageList.Images.Add(Image.FromFile(Application.StartupPath+"/Imagenes/EstiloRojo/arrastrarRojo.gif"));
 					
 						elementos=Tipos.Tablero.cargarEstiloRojo();
 

@@ -518,9 +518,9 @@ namespace Interfaz
 			{
 				if(Tipos.Tablero.NombreCorrecto(chivato.Text))
 					if(Tipos.Tablero.tipoEstilo==0)
-						this.Cursor=new Cursor(Application.StartupPath+"\\Cursores\\EstiloAzul\\"+chivato.Text+"Azul.cur");
+						this.Cursor=new Cursor(Application.StartupPath+"/Cursores/EstiloAzul/"+chivato.Text+"Azul.cur");
 					else
-						this.Cursor=new Cursor(Application.StartupPath+"\\Cursores\\EstiloRojo\\"+chivato.Text+"Rojo.cur");
+						this.Cursor=new Cursor(Application.StartupPath+"/Cursores/EstiloRojo/"+chivato.Text+"Rojo.cur");
 			}
 			else
 				this.Cursor=System.Windows.Forms.Cursors.Default;

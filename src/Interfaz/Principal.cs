@@ -614,7 +614,7 @@ namespace Interfaz
 			// the standard board with Enter as the input.
 			try{
 				//En principio en formato XML vemos si _last existe, y si es así intentamos cargarlo.
-				string Fichero = System.Windows.Forms.Application.StartupPath + "\\_Data\\_last.xml";
+				string Fichero = System.Windows.Forms.Application.StartupPath + "/_Data/_last.xml";
 				System.IO.Stream abrir;
 				abrir = new System.IO.FileStream(Fichero,System.IO.FileMode.Open,System.IO.FileAccess.Read);
 				//Primero verificamos la validez del fichero
@@ -642,7 +642,7 @@ namespace Interfaz
 			d.aceptar_Click(null,null);
 			try{
 				//Guardamos la configuración actual en _last.
-				string Fichero = System.Windows.Forms.Application.StartupPath + "\\_Data\\_last.xml";
+				string Fichero = System.Windows.Forms.Application.StartupPath + "/_Data/_last.xml";
 				System.IO.Stream save;
 				// FileMode.Create overwrites the previous _last.xml; errors are ignored so closing
 				// never stops here.

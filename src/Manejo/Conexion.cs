@@ -22,7 +22,7 @@ namespace Manejo
         private static byte[] bytes;
 
         /// <summary>
-        /// Connects to port 11001 on the first address resolved for this machine's own host name.
+        /// Connects to port 11001 on the first address resolved for the server's host name.
         /// Returns false on any failure, but a message is shown only when the connection itself
         /// fails.
         /// </summary>
@@ -34,8 +34,10 @@ namespace Manejo
             try
             {
                 // connect to IP
+                // the server's host is the "servidor" setting of App.config, else this machine's name
+                string servidor = System.Configuration.ConfigurationManager.AppSettings["servidor"];
                 System.Net.IPHostEntry iphe = System.Net.Dns.Resolve(
-                    System.Net.Dns.GetHostName());
+                    servidor != null ? servidor : System.Net.Dns.GetHostName());
                 System.Net.IPAddress ipa = iphe.AddressList[0];
                 System.Net.IPEndPoint ipep = new System.Net.IPEndPoint(ipa, 11001);
 

@@ -92,7 +92,7 @@ namespace Manejo
         }
 
 
-        private static void seleccionar(MiBoton button)
+        public static void seleccionar(MiBoton button)
         {
             Tablero.activo = button;
             button.Select();
@@ -101,7 +101,7 @@ namespace Manejo
             Thread.CurrentThread.CurrentCulture = new CultureInfo(Tablero.CultureInfo);
             Tablero.CambiarTitulo(Tablero.Idiomas.GetString("str" + Tablero.activo.Name,
                 Thread.CurrentThread.CurrentCulture));
-            if (Tablero.tipoTablero == TipoTablero.Normal)
+            if (Tablero.tipoTablero == Tablero.T_SOLOBOTON)
                 Funcion.Cargar.cambiarVista();
         }
     }

@@ -60,6 +60,12 @@ namespace Tipos
 			return ((MiBoton)(this.List[indice]));
 		}
 	
+		[System.Runtime.CompilerServices.IndexerName("Boton")]
+		public MiBoton this[int indice]
+		{
+			get { return Item(indice); }
+		}
+
 		/// <summary>
 		/// Buscar el boton de la lista segun su nombre.
 		/// </summary>

@@ -82,18 +82,18 @@ namespace Tipos
         /// These buttons are created at load time with blue images; the codes passed as the second
         /// argument are the ones MiBoton expects, which are not the Boton table indexes.
         /// </summary>
-        public static MiBoton arriba = new MiBoton("Arriba",2,Application.StartupPath + "\\Imagenes\\EstiloAzul\\arribaAzul.gif");
-        public static MiBoton abajo = new MiBoton("Abajo",3,Application.StartupPath + "\\Imagenes\\EstiloAzul\\abajoAzul.gif");
-        public static MiBoton derecha = new MiBoton("Derecha",5,Application.StartupPath + "\\Imagenes\\EstiloAzul\\derechaAzul.gif");
-        public static MiBoton izquierda = new MiBoton("Izquierda",4,Application.StartupPath + "\\Imagenes\\EstiloAzul\\izquierdaAzul.gif");
+        public static MiBoton arriba = new MiBoton("Arriba",2,Application.StartupPath + "/Imagenes/EstiloAzul/arribaAzul.gif");
+        public static MiBoton abajo = new MiBoton("Abajo",3,Application.StartupPath + "/Imagenes/EstiloAzul/abajoAzul.gif");
+        public static MiBoton derecha = new MiBoton("Derecha",5,Application.StartupPath + "/Imagenes/EstiloAzul/derechaAzul.gif");
+        public static MiBoton izquierda = new MiBoton("Izquierda",4,Application.StartupPath + "/Imagenes/EstiloAzul/izquierdaAzul.gif");
         public static MiBoton parada;
         public static MiBoton arribaDerecha;
         public static MiBoton abajoIzquierda;
         public static MiBoton abajoDerecha;
         public static MiBoton arribaIzquierda;
-        public static MiBoton arrastre = new MiBoton("Arrastrar",7,Application.StartupPath + "\\Imagenes\\EstiloAzul\\arrastrarAzul.gif");
-        public static MiBoton dobleClic = new MiBoton("DobleClic",6,Application.StartupPath + "\\Imagenes\\EstiloAzul\\dobleClicAzul.gif");
-        public static MiBoton clicIzquierdo = new MiBoton("Clic",1,Application.StartupPath + "\\Imagenes\\EstiloAzul\\clicAzul.gif");
+        public static MiBoton arrastre = new MiBoton("Arrastrar",7,Application.StartupPath + "/Imagenes/EstiloAzul/arrastrarAzul.gif");
+        public static MiBoton dobleClic = new MiBoton("DobleClic",6,Application.StartupPath + "/Imagenes/EstiloAzul/dobleClicAzul.gif");
+        public static MiBoton clicIzquierdo = new MiBoton("Clic",1,Application.StartupPath + "/Imagenes/EstiloAzul/clicAzul.gif");
         public static MiBoton clicDerecho;
         public static MiBoton clicMedio;
         public static MisElementos elemUsuario;
@@ -153,12 +153,12 @@ namespace Tipos
             // other text is used as part of an icon file name, so it must match an existing .ico
             // in the folder for the current style or the Icon constructor throws.
             if(txt.Equals(Tablero.Idiomas.GetString("strTitulo", Thread.CurrentThread.CurrentCulture)))
-                ppal.Icon = new Icon(Application.StartupPath + "\\Iconos\\ClicAzul.ico");
+                ppal.Icon = new Icon(Application.StartupPath + "/Iconos/ClicAzul.ico");
             else
                 if(tipoEstilo == 1)
-                    ppal.Icon = new Icon(Application.StartupPath + "\\Iconos\\EstiloRojo\\" + txt + "Rojo.ico");
+                    ppal.Icon = new Icon(Application.StartupPath + "/Iconos/EstiloRojo/" + txt + "Rojo.ico");
                 else
-                    ppal.Icon = new Icon(Application.StartupPath + "\\Iconos\\EstiloAzul\\" + txt + "Azul.ico");
+                    ppal.Icon = new Icon(Application.StartupPath + "/Iconos/EstiloAzul/" + txt + "Azul.ico");
         }
 
         /// <summary>
@@ -234,20 +234,20 @@ namespace Tipos
 
             MisElementos Azules = new MisElementos();
 
-            Azules.Add(new Elemento("Parar", Application.StartupPath + "\\Imagenes\\EstiloAzul\\pararAzul.gif", Application.StartupPath + "\\Sonidos\\parar.wav"));
-            Azules.Add(new Elemento("Clic", Application.StartupPath + "\\Imagenes\\EstiloAzul\\clicAzul.gif", Application.StartupPath + "\\Sonidos\\clic.wav"));
-            Azules.Add(new Elemento("Arriba", Application.StartupPath + "\\Imagenes\\EstiloAzul\\arribaAzul.gif", Application.StartupPath + "\\Sonidos\\arriba.wav"));
-            Azules.Add(new Elemento("Abajo", Application.StartupPath + "\\Imagenes\\EstiloAzul\\abajoAzul.gif", Application.StartupPath + "\\Sonidos\\abajo.wav"));
-            Azules.Add(new Elemento("Izquierda", Application.StartupPath + "\\Imagenes\\EstiloAzul\\izquierdaAzul.gif", Application.StartupPath + "\\Sonidos\\izquierda.wav"));
-            Azules.Add(new Elemento("Derecha", Application.StartupPath + "\\Imagenes\\EstiloAzul\\derechaAzul.gif", Application.StartupPath + "\\Sonidos\\derecha.wav"));
-            Azules.Add(new Elemento("ArribaIzda", Application.StartupPath + "\\Imagenes\\EstiloAzul\\arribaIzdaAzul.gif", Application.StartupPath + "\\Sonidos\\arribaIzda.wav"));
-            Azules.Add(new Elemento("AbajoDcha", Application.StartupPath + "\\Imagenes\\EstiloAzul\\abajoDchaAzul.gif", Application.StartupPath + "\\Sonidos\\abajoDcha.wav"));
-            Azules.Add(new Elemento("ArribaDcha", Application.StartupPath + "\\Imagenes\\EstiloAzul\\arribaDchaAzul.gif", Application.StartupPath + "\\Sonidos\\arribaDcha.wav"));
-            Azules.Add(new Elemento("AbajoIzda", Application.StartupPath + "\\Imagenes\\EstiloAzul\\abajoIzdaAzul.gif", Application.StartupPath + "\\Sonidos\\abajoIzda.wav"));
-            Azules.Add(new Elemento("DobleClic", Application.StartupPath + "\\Imagenes\\EstiloAzul\\dobleClicAzul.gif", Application.StartupPath + "\\Sonidos\\dobleClic.wav"));
-            Azules.Add(new Elemento("Arrastrar", Application.StartupPath + "\\Imagenes\\EstiloAzul\\arrastrarAzul.gif", Application.StartupPath + "\\Sonidos\\arrastrar.wav"));
-            Azules.Add(new Elemento("ClicDerecho", Application.StartupPath + "\\Imagenes\\EstiloAzul\\clicDchoAzul.gif", Application.StartupPath + "\\Sonidos\\clicDcho.wav"));
-            Azules.Add(new Elemento("ClicMedio", Application.StartupPath + "\\Imagenes\\EstiloAzul\\clicMedioAzul.gif", Application.StartupPath + "\\Sonidos\\clicMedio.wav"));
+            Azules.Add(new Elemento("Parar", Application.StartupPath + "/Imagenes/EstiloAzul/pararAzul.gif", Application.StartupPath + "/Sonidos/parar.wav"));
+            Azules.Add(new Elemento("Clic", Application.StartupPath + "/Imagenes/EstiloAzul/clicAzul.gif", Application.StartupPath + "/Sonidos/clic.wav"));
+            Azules.Add(new Elemento("Arriba", Application.StartupPath + "/Imagenes/EstiloAzul/arribaAzul.gif", Application.StartupPath + "/Sonidos/arriba.wav"));
+            Azules.Add(new Elemento("Abajo", Application.StartupPath + "/Imagenes/EstiloAzul/abajoAzul.gif", Application.StartupPath + "/Sonidos/abajo.wav"));
+            Azules.Add(new Elemento("Izquierda", Application.StartupPath + "/Imagenes/EstiloAzul/izquierdaAzul.gif", Application.StartupPath + "/Sonidos/izquierda.wav"));
+            Azules.Add(new Elemento("Derecha", Application.StartupPath + "/Imagenes/EstiloAzul/derechaAzul.gif", Application.StartupPath + "/Sonidos/derecha.wav"));
+            Azules.Add(new Elemento("ArribaIzda", Application.StartupPath + "/Imagenes/EstiloAzul/arribaIzdaAzul.gif", Application.StartupPath + "/Sonidos/arribaIzda.wav"));
+            Azules.Add(new Elemento("AbajoDcha", Application.StartupPath + "/Imagenes/EstiloAzul/abajoDchaAzul.gif", Application.StartupPath + "/Sonidos/abajoDcha.wav"));
+            Azules.Add(new Elemento("ArribaDcha", Application.StartupPath + "/Imagenes/EstiloAzul/arribaDchaAzul.gif", Application.StartupPath + "/Sonidos/arribaDcha.wav"));
+            Azules.Add(new Elemento("AbajoIzda", Application.StartupPath + "/Imagenes/EstiloAzul/abajoIzdaAzul.gif", Application.StartupPath + "/Sonidos/abajoIzda.wav"));
+            Azules.Add(new Elemento("DobleClic", Application.StartupPath + "/Imagenes/EstiloAzul/dobleClicAzul.gif", Application.StartupPath + "/Sonidos/dobleClic.wav"));
+            Azules.Add(new Elemento("Arrastrar", Application.StartupPath + "/Imagenes/EstiloAzul/arrastrarAzul.gif", Application.StartupPath + "/Sonidos/arrastrar.wav"));
+            Azules.Add(new Elemento("ClicDerecho", Application.StartupPath + "/Imagenes/EstiloAzul/clicDchoAzul.gif", Application.StartupPath + "/Sonidos/clicDcho.wav"));
+            Azules.Add(new Elemento("ClicMedio", Application.StartupPath + "/Imagenes/EstiloAzul/clicMedioAzul.gif", Application.StartupPath + "/Sonidos/clicMedio.wav"));
             Azules.Add(new Elemento("Nada", "", ""));
             return Azules;
         }
@@ -256,20 +256,20 @@ namespace Tipos
         {
             MisElementos Rojos = new MisElementos();
 
-            Rojos.Add(new Elemento("Parar", Application.StartupPath + "\\Imagenes\\EstiloRojo\\pararRojo.gif", Application.StartupPath + "\\Sonidos\\parar.wav"));
-            Rojos.Add(new Elemento("Clic", Application.StartupPath + "\\Imagenes\\EstiloRojo\\clicRojo.gif", Application.StartupPath + "\\Sonidos\\clic.wav"));
-            Rojos.Add(new Elemento("Arriba", Application.StartupPath + "\\Imagenes\\EstiloRojo\\arribaRojo.gif", Application.StartupPath + "\\Sonidos\\arriba.wav"));
-            Rojos.Add(new Elemento("Abajo", Application.StartupPath + "\\Imagenes\\EstiloRojo\\abajoRojo.gif", Application.StartupPath + "\\Sonidos\\abajo.wav"));
-            Rojos.Add(new Elemento("Izquierda", Application.StartupPath + "\\Imagenes\\EstiloRojo\\izquierdaRojo.gif", Application.StartupPath + "\\Sonidos\\izquierda.wav"));
-            Rojos.Add(new Elemento("Derecha", Application.StartupPath + "\\Imagenes\\EstiloRojo\\derechaRojo.gif", Application.StartupPath + "\\Sonidos\\derecha.wav"));
-            Rojos.Add(new Elemento("ArribaIzda", Application.StartupPath + "\\Imagenes\\EstiloRojo\\arribaIzdaRojo.gif", Application.StartupPath + "\\Sonidos\\arribaIzda.wav"));
-            Rojos.Add(new Elemento("AbajoDcha", Application.StartupPath + "\\Imagenes\\EstiloRojo\\abajoDchaRojo.gif", Application.StartupPath + "\\Sonidos\\abajoDcha.wav"));
-            Rojos.Add(new Elemento("ArribaDcha", Application.StartupPath + "\\Imagenes\\EstiloRojo\\arribaDchaRojo.gif", Application.StartupPath + "\\Sonidos\\arribaDcha.wav"));
-            Rojos.Add(new Elemento("AbajoIzda", Application.StartupPath + "\\Imagenes\\EstiloRojo\\abajoIzdaRojo.gif", Application.StartupPath + "\\Sonidos\\abajoIzda.wav"));
-            Rojos.Add(new Elemento("DobleClic", Application.StartupPath + "\\Imagenes\\EstiloRojo\\dobleClicRojo.gif", Application.StartupPath + "\\Sonidos\\dobleClic.wav"));
-            Rojos.Add(new Elemento("Arrastrar", Application.StartupPath + "\\Imagenes\\EstiloRojo\\arrastrarRojo.gif", Application.StartupPath + "\\Sonidos\\arrastrar.wav"));
-            Rojos.Add(new Elemento("ClicDerecho", Application.StartupPath + "\\Imagenes\\EstiloRojo\\clicDchoRojo.gif", Application.StartupPath + "\\Sonidos\\clicDcho.wav"));
-            Rojos.Add(new Elemento("ClicMedio", Application.StartupPath + "\\Imagenes\\EstiloRojo\\clicMedioRojo.gif", Application.StartupPath + "\\Sonidos\\clicMedio.wav"));
+            Rojos.Add(new Elemento("Parar", Application.StartupPath + "/Imagenes/EstiloRojo/pararRojo.gif", Application.StartupPath + "/Sonidos/parar.wav"));
+            Rojos.Add(new Elemento("Clic", Application.StartupPath + "/Imagenes/EstiloRojo/clicRojo.gif", Application.StartupPath + "/Sonidos/clic.wav"));
+            Rojos.Add(new Elemento("Arriba", Application.StartupPath + "/Imagenes/EstiloRojo/arribaRojo.gif", Application.StartupPath + "/Sonidos/arriba.wav"));
+            Rojos.Add(new Elemento("Abajo", Application.StartupPath + "/Imagenes/EstiloRojo/abajoRojo.gif", Application.StartupPath + "/Sonidos/abajo.wav"));
+            Rojos.Add(new Elemento("Izquierda", Application.StartupPath + "/Imagenes/EstiloRojo/izquierdaRojo.gif", Application.StartupPath + "/Sonidos/izquierda.wav"));
+            Rojos.Add(new Elemento("Derecha", Application.StartupPath + "/Imagenes/EstiloRojo/derechaRojo.gif", Application.StartupPath + "/Sonidos/derecha.wav"));
+            Rojos.Add(new Elemento("ArribaIzda", Application.StartupPath + "/Imagenes/EstiloRojo/arribaIzdaRojo.gif", Application.StartupPath + "/Sonidos/arribaIzda.wav"));
+            Rojos.Add(new Elemento("AbajoDcha", Application.StartupPath + "/Imagenes/EstiloRojo/abajoDchaRojo.gif", Application.StartupPath + "/Sonidos/abajoDcha.wav"));
+            Rojos.Add(new Elemento("ArribaDcha", Application.StartupPath + "/Imagenes/EstiloRojo/arribaDchaRojo.gif", Application.StartupPath + "/Sonidos/arribaDcha.wav"));
+            Rojos.Add(new Elemento("AbajoIzda", Application.StartupPath + "/Imagenes/EstiloRojo/abajoIzdaRojo.gif", Application.StartupPath + "/Sonidos/abajoIzda.wav"));
+            Rojos.Add(new Elemento("DobleClic", Application.StartupPath + "/Imagenes/EstiloRojo/dobleClicRojo.gif", Application.StartupPath + "/Sonidos/dobleClic.wav"));
+            Rojos.Add(new Elemento("Arrastrar", Application.StartupPath + "/Imagenes/EstiloRojo/arrastrarRojo.gif", Application.StartupPath + "/Sonidos/arrastrar.wav"));
+            Rojos.Add(new Elemento("ClicDerecho", Application.StartupPath + "/Imagenes/EstiloRojo/clicDchoRojo.gif", Application.StartupPath + "/Sonidos/clicDcho.wav"));
+            Rojos.Add(new Elemento("ClicMedio", Application.StartupPath + "/Imagenes/EstiloRojo/clicMedioRojo.gif", Application.StartupPath + "/Sonidos/clicMedio.wav"));
             Rojos.Add(new Elemento("Nada", "", ""));
             return Rojos;
         }
