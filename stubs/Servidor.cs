@@ -23,6 +23,7 @@ namespace Servidor
 		public Servidor()
 		{
 			escucha = new TcpListener(IPAddress.Loopback, PUERTO);
+			escucha.Server.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, true);
 			escucha.Start();
 			hilo = new Thread(new ThreadStart(Aceptar));
 			hilo.IsBackground = true;

@@ -82,7 +82,7 @@ namespace Manejo
 					break;
 				/********************************************************************/
 				default:
-					if( Tipos.Tablero.coleccion.Existe(tipo) )
+					if( Tipos.Tablero.Boton(tipo) != null )
 					{
 						// An unknown name that matches no button does nothing.
 						Tipos.Tablero.activo = Tipos.Tablero.Boton(tipo);
@@ -111,7 +111,7 @@ namespace Manejo
 					case "Izquierda": Movimiento.haciaIzda();			break;
 					case "Parar": 
 							// Stopping only resets the phase if the pointer was actually moving.
-							if(Movimiento.moviendo)
+							if(Movimiento.t!=null && Movimiento.t.IsAlive)
 							{
 								Movimiento.parar();Tipos.Tablero.primeraFase = true;
 							}
