@@ -12,7 +12,7 @@ public class ArranqueTests
 	{
 		Assert.Contains(Programa.Texto("strErrorCargarUltima"), Programa.avisos);
 		Assert.Equal(new List<string> { "Clic", "Arriba", "Abajo", "Izquierda", "Derecha", "DobleClic", "Arrastrar" }, programa.tableroInicial);
-		Assert.Equal(Tablero.T_HORIZONTAL, Tablero.tipoTablero);
+		Assert.Equal(Tablero.T_HORIZONTAL, programa.tipoTableroInicial);
 		Assert.True(programa.conectadoInicial);
 		Assert.True(programa.barriendoInicial);
 	}

@@ -25,6 +25,7 @@ public class Programa : IDisposable
 	public static Exception errorDialogo;
 	public List<string> tableroInicial;
 	public bool conectadoInicial, barriendoInicial;
+	public int tipoTableroInicial;
 
 	public static string Ruta(string relativa) { return Path.Combine(Application.StartupPath, relativa); }
 
@@ -34,6 +35,7 @@ public class Programa : IDisposable
 		new Thread(Vigilar) { IsBackground = true }.Start();
 		ppal = new Interfaz.Principal();
 		tableroInicial = Nombres();
+		tipoTableroInicial = Tablero.tipoTablero;
 		conectadoInicial = Manejo.Conexion.conectado;
 		barriendoInicial = Funcion.Barrido.barriendo;
 	}
