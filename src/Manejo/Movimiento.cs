@@ -21,6 +21,10 @@ namespace Manejo
 		/// Used when tipoParada is 2 to tell the first move command from the second.
 		/// </summary>
 		private static bool segundoMov=false;
+		/// <summary>
+		/// Taken before the move thread starts, since comenzarMov changes segundoMov right after.
+		/// </summary>
+		private static bool lento=false;
 
 		public static Thread t;
 
@@ -132,6 +136,7 @@ namespace Manejo
 		{
 			if (t!=null && t.IsAlive)
 				t.Abort();
+			lento = Tablero.tipoParada.Equals(2) && !segundoMov;
 			t = new Thread(new ThreadStart(moverMouse));	
 			t.Start();
 			t.Name="t";
@@ -191,7 +196,7 @@ namespace Manejo
 			Point p;
 			// Milliseconds slept per step. When tipoParada is 2, the first move runs slower:
 			// speedCursor 10 with relacionVel 3 gives 30 ms.
-			int aceleracion = (Tablero.tipoParada.Equals(2) && !segundoMov)? Tablero.speedCursor*Tablero.relacionVel : Tablero.speedCursor;
+			int aceleracion = lento? Tablero.speedCursor*Tablero.relacionVel : Tablero.speedCursor;
 			// Runs until the thread is aborted, by parar or by the next move.
 			for(;;)
 			{
