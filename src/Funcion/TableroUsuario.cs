@@ -90,9 +90,8 @@ namespace Funcion
 							);
 
 			reader.Schemas.Add( collection );
-			// With no resolver, external entities and referenced schemas in the input are not
-			// fetched; only the schema added above is used.
-			reader.XmlResolver = null;
+			// The reader keeps its default resolver: under Mono a null resolver also hides the
+			// schema added above, and then every document fails.
 			reader.ValidationType = ValidationType.Schema;
 			reader.ValidationEventHandler += new System.Xml.Schema.ValidationEventHandler( myValidationEventHandler );
 

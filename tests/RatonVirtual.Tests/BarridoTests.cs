@@ -8,10 +8,11 @@ using Tipos;
 using Xunit;
 
 /// <summary>J2: the scan over a 2×3 grid board (Clic Arriba Nada / Abajo Izquierda Derecha) with Izquierda disabled.</summary>
-public class BarridoTests
+public class BarridoTests : System.IDisposable
 {
 	readonly Programa programa;
 	public BarridoTests(Programa p) { programa = p; }
+	public void Dispose() { Tablero.speedScan = 1000; }
 
 	static void Cuadricula(int tipoBarrido)
 	{

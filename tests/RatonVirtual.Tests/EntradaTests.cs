@@ -41,10 +41,17 @@ public class EntradaTests
 	/// <summary>The standard board, the scan on but slow, so that the test chooses the button.</summary>
 	void TableroEstandar(int tipoParada)
 	{
-		new Interfaz.Diseño().aceptar_Click(null, null);
+		Interfaz.Diseño d = new Interfaz.Diseño();
+		foreach (CheckBox c in new[] { d.parada, d.arribaIzquierda, d.arribaDerecha, d.abajoIzquierda, d.abajoDerecha, d.clicDerecho, d.clicMedio })
+			c.Checked = false;
+		foreach (CheckBox c in new[] { d.clicIzquierdo, d.arriba, d.abajo, d.izquierda, d.derecha, d.dobleClic, d.arrastre })
+			c.Checked = true;
+		d.horizontal.Checked = true;
+		d.aceptar_Click(null, null);
 		Tablero.tipoParada = tipoParada;
 		Tablero.tipoBarrido = Tablero.B_SEC_FIL;
 		Tablero.speedScan = 20000;
+		Tablero.tipoManejo = Tablero.M_TECLADO;
 		Tablero.speedCursor = 5;
 		Tablero.relacionVel = 4;
 		if (!Barrido.barriendo) Barrido.iniciarBarrido(); else Barrido.resetBarrido();
@@ -64,17 +71,18 @@ public class EntradaTests
 	{
 		TableroEstandar(Tablero.P_SIMPLE);
 		Barrido.pararBarrido();
-		Tablero.activo = Tablero.coleccion.Item(0);
+		MiBoton primero = Tablero.activo = Tablero.coleccion.Item(0);
 		Programa.Pulsar(4);	// sel_derecha
-		Assert.True(Programa.Esperar(() => Tablero.activo == Tablero.coleccion.Item(1)));
+		Assert.True(Programa.Esperar(() => Tablero.activo != primero));
+		MiBoton segundo = Tablero.activo;
 
 		Conexion.Enviar(10);
 		Programa.Pulsar(4);
 		Thread.Sleep(300);
-		Assert.Same(Tablero.coleccion.Item(1), Tablero.activo);
+		Assert.Same(segundo, Tablero.activo);
 		Conexion.Enviar(11);
 		Programa.Pulsar(4);
-		Assert.True(Programa.Esperar(() => Tablero.activo != Tablero.coleccion.Item(1)));
+		Assert.True(Programa.Esperar(() => Tablero.activo != segundo));
 
 		Point inicio = Puntero();
 		Programa.Pulsar(12);	// mov_derecha

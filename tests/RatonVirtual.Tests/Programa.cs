@@ -68,9 +68,8 @@ public class Programa : IDisposable
 					else if (alAbrir.TryGetValue(tipo, out Action<Form> accion))
 					{
 						alAbrir.Remove(tipo);
-						try { f.Invoke(new MethodInvoker(() => accion(f))); }
+						try { f.Invoke(new MethodInvoker(() => { accion(f); f.Close(); })); }
 						catch (Exception e) { errorDialogo = e; }
-						f.Invoke(new MethodInvoker(f.Close));
 					}
 				}
 			}
