@@ -1191,8 +1191,7 @@ namespace Interfaz{
 		private void listaEstilo_SelectedIndexChanged(object sender, System.EventArgs e){
 		
 			// SelectedIndex picks the action key from listaAcciones. It becomes -1 when
-			// Items.Clear() runs in añadirDatos, and then no dialog opens.
-			if(listaEstilo.SelectedIndex==-1) return;
+			// Items.Clear() runs in añadirDatos, which would make this index out of range.
 			DiseñoCelda diseño=new DiseñoCelda(this, 
 												listaAcciones[listaEstilo.SelectedIndex],
 												comboEstilo.Text,elementos, 

@@ -10,7 +10,7 @@ public class ArranqueTests
 	[Fact]
 	public void Arranque_SinUltimoTableroAvisaYCargaElEstandarConectadoYBarriendo()
 	{
-		Assert.Contains(Programa.Texto("strErrorCargarUltima"), Programa.avisos);
+		Assert.Contains(Programa.Texto("strErrorCargarUltima"), programa.avisosIniciales);
 		Assert.Equal(new List<string> { "Clic", "Arriba", "Abajo", "Izquierda", "Derecha", "DobleClic", "Arrastrar" }, programa.tableroInicial);
 		Assert.Equal(Tablero.T_HORIZONTAL, programa.tipoTableroInicial);
 		Assert.True(programa.conectadoInicial);

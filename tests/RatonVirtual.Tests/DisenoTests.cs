@@ -53,6 +53,7 @@ public class DisenoTests
 	public void DisenoCelda_EstiloUsuarioCambiaImagenYSonidoYLosEstilosFijosSonDeSoloLectura()
 	{
 		Diseño d = new Diseño();
+		d.Show();
 		Campo<ComboBox>(d, "comboEstilo").SelectedIndex = Tablero.E_USUARIO;
 		string imagen = Ruta("Imagenes/EstiloRojo/arribaRojo.gif"), sonido = Ruta("Sonidos/clic.wav");
 		errorDialogo = null;
@@ -73,6 +74,7 @@ public class DisenoTests
 		DiseñoCelda celda = new DiseñoCelda(d, "Arriba", Texto("strEstiloAzul"), Tablero.cargarEstiloAzul(), "Arriba");
 		Assert.False(Campo<Button>(celda, "aceptar").Enabled);
 		Assert.False(Campo<Button>(celda, "imagen").Enabled);
+		d.Close();
 	}
 
 	[Fact]

@@ -23,7 +23,7 @@ public class Programa : IDisposable
 	public static List<string> avisos = new List<string>();
 	public static Dictionary<string, Action<Form>> alAbrir = new Dictionary<string, Action<Form>>();
 	public static Exception errorDialogo;
-	public List<string> tableroInicial;
+	public List<string> tableroInicial, avisosIniciales;
 	public bool conectadoInicial, barriendoInicial;
 	public int tipoTableroInicial;
 
@@ -35,6 +35,7 @@ public class Programa : IDisposable
 		new Thread(Vigilar) { IsBackground = true }.Start();
 		ppal = new Interfaz.Principal();
 		tableroInicial = Nombres();
+		avisosIniciales = new List<string>(avisos);
 		tipoTableroInicial = Tablero.tipoTablero;
 		conectadoInicial = Manejo.Conexion.conectado;
 		barriendoInicial = Funcion.Barrido.barriendo;
