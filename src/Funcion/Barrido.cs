@@ -1,6 +1,5 @@
 using System.Collections;
 using System.Threading;
-using System.Windows.Forms;
 using Manejo;
 using Tipos;
 
@@ -138,28 +137,15 @@ namespace Funcion
 
 		private static bool paso(MiBoton b)
 		{
-			enPantalla(delegate { MovimientoTablero.seleccionar(b); });
+			MovimientoTablero.seleccionar(b);
 			Thread.Sleep(Tablero.speedScan);
 			return true;
 		}
 
 		private static void resaltar(MiColeccion c, ArrayList botones)
 		{
-			enPantalla(delegate {
-				foreach (MiBoton b in c)
-					b.BackColor = botones.Contains(b) ? Tablero.colorB : Tablero.colorBot;
-			});
-		}
-
-		/// <summary>
-		/// Los cambios en los controles se hacen en el hilo de la ventana, una vez creada.
-		/// </summary>
-		private static void enPantalla(MethodInvoker m)
-		{
-			if (Tablero.ppal != null && Tablero.ppal.IsHandleCreated)
-				Tablero.ppal.Invoke(m);
-			else
-				m();
+			foreach (MiBoton b in c)
+				b.BackColor = botones.Contains(b) ? Tablero.colorB : Tablero.colorBot;
 		}
 	}
 }
