@@ -52,7 +52,8 @@ namespace Funcion
 		private static void comenzar()
 		{
 			tMov = new Thread(new ThreadStart(scanmov));
-			tMov.Start();
+			// sin el contexto del hilo que lo crea: Mono cae si se aborta el hilo mientras lo restaura
+			using (ExecutionContext.SuppressFlow()) tMov.Start();
 			tMov.Name = "tmov";
 		}
 

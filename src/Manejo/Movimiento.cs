@@ -39,7 +39,7 @@ namespace Manejo
 			if (Barrido.barriendo)
 			{
 				Barrido.tMov = new Thread(new ThreadStart(Barrido.scanmov));
-				Barrido.tMov.Start();
+				using (ExecutionContext.SuppressFlow()) Barrido.tMov.Start();
 				Barrido.tMov.Name="tmov";
 			}
 			else
@@ -138,7 +138,8 @@ namespace Manejo
 				t.Abort();
 			lento = Tablero.tipoParada.Equals(2) && !segundoMov;
 			t = new Thread(new ThreadStart(moverMouse));	
-			t.Start();
+			// sin el contexto de este hilo, como el barrido (Barrido.comenzar)
+			using (ExecutionContext.SuppressFlow()) t.Start();
 			t.Name="t";
 			// Scanning is stopped here; parar restarts it.
 			if (Barrido.barriendo)

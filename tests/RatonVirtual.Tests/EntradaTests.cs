@@ -18,10 +18,12 @@ public class EntradaTests
 	[DllImport("libX11.so.6")] static extern System.IntPtr XDefaultRootWindow(System.IntPtr d);
 	[DllImport("libX11.so.6")] static extern bool XQueryPointer(System.IntPtr d, System.IntPtr w, out System.IntPtr raiz, out System.IntPtr hijo, out int x, out int y, out int wx, out int wy, out uint mascara);
 
+	static System.IntPtr pantalla;
+
 	static uint Botones()
 	{
-		System.IntPtr d = XOpenDisplay(null);
-		XQueryPointer(d, XDefaultRootWindow(d), out _, out _, out _, out _, out _, out _, out uint mascara);
+		if (pantalla == System.IntPtr.Zero) pantalla = XOpenDisplay(null);
+		XQueryPointer(pantalla, XDefaultRootWindow(pantalla), out _, out _, out _, out _, out _, out _, out uint mascara);
 		return mascara;
 	}
 
