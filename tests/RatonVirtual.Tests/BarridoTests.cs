@@ -82,6 +82,12 @@ public class BarridoTests : System.IDisposable
 	[Fact]
 	public void MenuBarrido_LoParaYLoVuelveAPonerYReiniciarSeguidoNoLoTira()
 	{
+		// this thread has the board's culture (MiBoton sets it): aborting a scan thread just
+		// started from here took Mono down
+		Cuadricula(Tablero.B_FILAS);
+		for (int i = 0; i < 300; i++) Barrido.resetBarrido();
+		Assert.Contains("Abajo+Derecha", Recorrido(450, true));
+
 		Cuadricula(Tablero.B_SEC_FIL);
 		Programa.Invocar(programa.ppal, "barrido_Click");
 		Assert.False(Barrido.barriendo);
@@ -90,12 +96,6 @@ public class BarridoTests : System.IDisposable
 		Tablero.activo = null;
 		Programa.Invocar(programa.ppal, "barrido_Click");
 		Assert.True(Barrido.barriendo);
-		Assert.True(Programa.Esperar(() => Tablero.activo != null));
-
-		// this thread has the board's culture (MiBoton sets it): aborting a scan thread just
-		// started from here took Mono down
-		for (int i = 0; i < 300; i++) Barrido.resetBarrido();
-		Tablero.activo = null;
 		Assert.True(Programa.Esperar(() => Tablero.activo != null));
 	}
 }
