@@ -49,7 +49,10 @@ namespace Funcion
 			comenzar();
 		}
 
-		private static void comenzar()
+		/// <summary>
+		/// Pone en marcha el hilo del barrido (también Movimiento.parar, tras un movimiento).
+		/// </summary>
+		public static void comenzar()
 		{
 			tMov = new Thread(new ThreadStart(scanmov));
 			// sin el contexto del hilo que lo crea: Mono cae si se aborta el hilo mientras lo restaura

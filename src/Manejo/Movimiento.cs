@@ -37,11 +37,7 @@ namespace Manejo
 		{
 			t.Abort();
 			if (Barrido.barriendo)
-			{
-				Barrido.tMov = new Thread(new ThreadStart(Barrido.scanmov));
-				using (ExecutionContext.SuppressFlow()) Barrido.tMov.Start();
-				Barrido.tMov.Name="tmov";
-			}
+				Barrido.comenzar();
 			else
 			{
 				Tablero.activo=Tablero.oldActivo;
