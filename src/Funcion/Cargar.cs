@@ -68,6 +68,9 @@ namespace Funcion
             if (Tablero.coleccion.Count > 0)
                 Tablero.activo = Tablero.coleccion.Item(0);
 
+            // a grid starts from its stored rows and columns
+            fil = Tablero.filas;
+            col = Tablero.columnas;
             if (Tablero.tipoTablero == 1)
                 ColocarBotonesHorizontal();
             else if (Tablero.tipoTablero == 2)
@@ -445,6 +448,7 @@ namespace Funcion
             if (Tablero.ppal.Controls[0].Height != 0 && Tablero.activo.Image != null)
             {
                 // con esto se asegura el sistema de borrar la imagen anterior
+                Image anterior = Tablero.ppal.Controls[0].BackgroundImage;
                 Tablero.ppal.Controls[0].BackgroundImage = null;
                 Tablero.ppal.Controls[0].BackgroundImage = null;
                 Tablero.ppal.Controls[0].BackgroundImage = null;
@@ -457,6 +461,7 @@ namespace Funcion
                 Tablero.ppal.Controls[0].BackgroundImage =
                     Tablero.activo.Image.GetThumbnailImage(
                     Tablero.ppal.Controls[0].Width, Tablero.ppal.Controls[0].Height, null, new IntPtr());
+                if (anterior != null) anterior.Dispose();
             }
         }
 

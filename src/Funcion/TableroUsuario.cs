@@ -85,9 +85,9 @@ namespace Funcion
 
 			XmlSchemaCollection collection = new XmlSchemaCollection();
 
-			collection.Add( "http://tempuri.org/SchemaTablero.xsd",
-							new XmlTextReader(Application.StartupPath + "/_Data/SchemaTablero.xsd")
-							);
+			// The schema is read whole by Add, so its file is closed right after.
+			using( XmlTextReader esquema = new XmlTextReader(Application.StartupPath + "/_Data/SchemaTablero.xsd") )
+				collection.Add( "http://tempuri.org/SchemaTablero.xsd", esquema );
 
 			reader.Schemas.Add( collection );
 			// The reader keeps its default resolver: under Mono a null resolver also hides the
@@ -95,7 +95,9 @@ namespace Funcion
 			reader.ValidationType = ValidationType.Schema;
 			reader.ValidationEventHandler += new System.Xml.Schema.ValidationEventHandler( myValidationEventHandler );
 
-			while( reader.Read() && valido);
+			// A document that is not well-formed XML is not valid either.
+			try { while( reader.Read() && valido); }
+			catch( XmlException ) { valido = false; }
 
 			// Reset the shared flag before returning false; otherwise every later call would stop
 			// after its first node and report failure.
@@ -164,8 +166,7 @@ namespace Funcion
 			try
 			{
 				// comprobar la validez de la plantilla
-				StreamReader stream = new StreamReader(Application.StartupPath + "/_Data/_plantilla.xml");
-				// This StreamReader is not closed here, even when validation succeeds.
+				using(StreamReader stream = new StreamReader(Application.StartupPath + "/_Data/_plantilla.xml"))
 				if(!ValidarXML(stream.BaseStream))
 				{
 					MessageBox.Show(Tipos.Tablero.Idiomas.GetString("strErrorPlantilla", Thread.CurrentThread.CurrentCulture), Tipos.Tablero.Idiomas.GetString("strAviso", Thread.CurrentThread.CurrentCulture));

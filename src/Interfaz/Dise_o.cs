@@ -838,9 +838,10 @@ namespace Interfaz{
 			// example, a height of 90 with a ratio of 1.5 gives a width of 60. Setting anchoBoton
 			// raises anchoBoton_TextChanged, which sets the height back to 60 × 1.5. When the
 			// result equals the current value, NumericUpDown raises no further event, so the two
-			// handlers stop.
+			// handlers stop. A result outside the width's limits takes the nearest limit, and the
+			// height follows it back.
 			if(checkSimetria.Checked==true)
-				anchoBoton.Value=(decimal)((float)altoBoton.Value/relacion);
+				anchoBoton.Value=Math.Max(anchoBoton.Minimum,Math.Min(anchoBoton.Maximum,(decimal)((float)altoBoton.Value/relacion)));
 				
 		}
 		
@@ -853,10 +854,9 @@ namespace Interfaz{
 		private void anchoBoton_TextChanged(object sender, System.EventArgs e){
 			 
 			// This is the inverse of the height handler: height = width × relacion. A result
-			// outside 10–300 makes NumericUpDown.Value throw, because the other box has its own
-			// limits.
+			// outside 10–300 takes the nearest limit, and the width follows it back.
 			if(checkSimetria.Checked==true)
-				altoBoton.Value=(decimal)((float)anchoBoton.Value*relacion);
+				altoBoton.Value=Math.Max(altoBoton.Minimum,Math.Min(altoBoton.Maximum,(decimal)((float)anchoBoton.Value*relacion)));
 				
 		}
 		
@@ -1034,10 +1034,14 @@ namespace Interfaz{
 
 			etiColorBar.BackColor=colorBarr;
 			// Both colour samples show the ArribaDcha icon of the current elements on top of the
-			// chosen colour. The image file must exist or FromFile throws.
+			// chosen colour. The image file must exist or FromFile throws. The images shown
+			// before are released once both are replaced.
+			Image muestraBar=etiColorBar.Image, muestraPPal=etiColorPPal.Image;
 			etiColorBar.Image=Image.FromFile(elementos.Item("ArribaDcha").nombreImagen);
 			etiColorPPal.BackColor=colorFondo;
 			etiColorPPal.Image=Image.FromFile(elementos.Item("ArribaDcha").nombreImagen);
+			if(muestraBar!=null) muestraBar.Dispose();
+			if(muestraPPal!=null) muestraPPal.Dispose();
 		}
 
 		/// <summary>
@@ -1172,8 +1176,12 @@ namespace Interfaz{
 		/// <param name="e">Evento</param>
 		public void comboEstilo_SelectedIndexChanged(object sender, System.EventArgs e){
 			
+			// A style that fails to load puts the combo back on the board's style, whose
+			// elements are loaded again, so the two never disagree.
 			if(añadirImagenes(comboEstilo.Text))
 				añadirDatos();	
+			else
+				comboEstilo.SelectedIndex=Tipos.Tablero.tipoEstilo;
 				
 			// The checkbox images and the colour samples are refreshed even when loading fails, so
 			// they show whatever `elementos` holds at that point.
@@ -1191,13 +1199,16 @@ namespace Interfaz{
 		private void listaEstilo_SelectedIndexChanged(object sender, System.EventArgs e){
 		
 			// SelectedIndex picks the action key from listaAcciones. It becomes -1 when
-			// Items.Clear() runs in añadirDatos, which would make this index out of range.
+			// Items.Clear() runs in añadirDatos, and then there is no cell to design.
+			if(listaEstilo.SelectedIndex<0)
+				return;
 			DiseñoCelda diseño=new DiseñoCelda(this, 
 												listaAcciones[listaEstilo.SelectedIndex],
 												comboEstilo.Text,elementos, 
 												listaEstilo.Items[listaEstilo.SelectedIndex].ToString());
 			diseño.ShowInTaskbar=false;
 			diseño.ShowDialog();	
+			diseño.Dispose();
 
 		}
 
@@ -1211,6 +1222,7 @@ namespace Interfaz{
 			DiseñoAvanzado diseña=new DiseñoAvanzado(this);
 			diseña.ShowInTaskbar=false;
 			diseña.ShowDialog();
+			diseña.Dispose();
 
 		}
 				

@@ -91,6 +91,11 @@ namespace Interfaz
 				{
 					components.Dispose();
 				}
+				// chivato is shared by every window: this one stops listening to it, and the
+				// images that cargarValores loaded are released.
+				chivato.TextChanged-=new EventHandler(chivato_TextChanged);
+				foreach(MiEtiqueta eti in panelOriginales.Controls)
+					eti.Image.Dispose();
 			}
 			base.Dispose( disposing );
 		}
@@ -574,7 +579,10 @@ namespace Interfaz
 				col=int.Parse(this.columnas.Text);
 				fil=int.Parse(this.filas.Text);
 				// The board holds at most 28 buttons in all and 15 per row or column, so 15x2 is
-				// rejected even though each side is within range.
+				// rejected even though each side is within range. It needs a cell for every
+				// chosen button too.
+				if(col*fil<conjunto.Count)
+					throw new Exception();
 				if(col*fil>28)
 					throw new Exception();//Max=28
 				if(col>15)

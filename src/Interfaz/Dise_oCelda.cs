@@ -62,8 +62,8 @@ namespace Interfaz
 			grupoCelda.Text = txt;
 			
 			this.accion = accion;
-			// This entry comes from the collection passed in, but the sound flag, the preview
-			// sound and Aceptar all use Tablero.elementos.
+			// This entry comes from the collection passed in, but the sound flag and Aceptar
+			// use Tablero.elementos.
 			elemento = elementos.Item(accion);
 			// The preview is scaled to the 50x50 panel, so the source image must already be
 			// loaded; Item returns null for an unknown name.
@@ -248,11 +248,15 @@ namespace Interfaz
 				f.Filter = "Ficheros GIF (*.gif)|*.gif"; 
 				if (f.ShowDialog()==DialogResult.OK)
 				{
-					elemento.nombreImagen = f.FileName;
 					// The stored image is a panel-sized thumbnail, so later users of
-					// Elemento.Imagen get a 50x50 image.
-					elemento.Imagen = System.Drawing.Image.FromFile(f.FileName).GetThumbnailImage(panel.Width, panel.Height, null, System.IntPtr.Zero);
-					panel.Image = System.Drawing.Image.FromFile(f.FileName).GetThumbnailImage(panel.Width, panel.Height, null, System.IntPtr.Zero);
+					// Elemento.Imagen get a 50x50 image. The name is kept only once the file
+					// has been read as an image, and the full-size image is released.
+					using (Image original = System.Drawing.Image.FromFile(f.FileName))
+					{
+						elemento.Imagen = original.GetThumbnailImage(panel.Width, panel.Height, null, System.IntPtr.Zero);
+						panel.Image = original.GetThumbnailImage(panel.Width, panel.Height, null, System.IntPtr.Zero);
+					}
+					elemento.nombreImagen = f.FileName;
 				}
 			}
 			catch
@@ -294,8 +298,8 @@ namespace Interfaz
 		/// </summary>
 		private void panel_Click(object sender, EventArgs e)
 		{
-			// Plays only when the shared entry has a sound.
-			if (Tablero.elementos.Item(accion).nombreSonido!=null)
+			// Plays only when the cell has a sound and "Sin sonido" is unchecked.
+			if (!checkSonido.Checked && elemento.nombreSonido!=null)
 				PlaySound(elemento.nombreSonido, (IntPtr)0, SND_ASYNC | SND_FILENAME);
 		}
 

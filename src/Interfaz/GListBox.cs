@@ -26,6 +26,7 @@ namespace Interfaz {
             GListBoxItem item;
             Rectangle rect = e.Bounds;
             System.Drawing.Size size = _myImageList.ImageSize;
+            SolidBrush pincel = new SolidBrush(e.ForeColor);
             try {
                     // Entries that are not GListBoxItem fail this cast, and an index of -1 on an
                     // empty list throws here, so both go to the catch and are drawn as plain text.
@@ -41,15 +42,16 @@ namespace Interfaz {
                         // The icon is taken from Diseño.imageList, not from the ImageList
                         // property.
                         e.Graphics.DrawImage(Diseño.imageList.Images[item.ImageIndex], imageLocation);
-                        e.Graphics.DrawString(item.Text, e.Font, new System.Drawing.SolidBrush(e.ForeColor), stringLocation);
+                        e.Graphics.DrawString(item.Text, e.Font, pincel, stringLocation);
                     }
             }
             catch {
                 if (e.Index != -1)
-                    e.Graphics.DrawString(this.Items[e.Index].ToString(), e.Font, new System.Drawing.SolidBrush(e.ForeColor), rect.Left, rect.Top);
+                    e.Graphics.DrawString(this.Items[e.Index].ToString(), e.Font, pincel, rect.Left, rect.Top);
                 else
-                    e.Graphics.DrawString(this.Text, e.Font, new System.Drawing.SolidBrush(e.ForeColor), rect.Left, rect.Top);
+                    e.Graphics.DrawString(this.Text, e.Font, pincel, rect.Left, rect.Top);
             }
+            pincel.Dispose();
             base.OnDrawItem(e);
         }
     }

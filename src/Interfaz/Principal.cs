@@ -475,7 +475,9 @@ namespace Interfaz
 			System.IO.Stream abrir;
 			if(dialog.ShowDialog() == System.Windows.Forms.DialogResult.OK) {
 				abrir = dialog.OpenFile();
-				if(!Funcion.TableroUsuario.ValidarXML(abrir)){
+				bool valido=Funcion.TableroUsuario.ValidarXML(abrir);
+				abrir.Close();
+				if(!valido){
 					System.Windows.Forms.MessageBox.Show(Tipos.Tablero.Idiomas.GetString("strErrorFicheroEntrada",System.Threading.Thread.CurrentThread.CurrentCulture),Tipos.Tablero.Idiomas.GetString("strAviso",System.Threading.Thread.CurrentThread.CurrentCulture));
 				}else{					
 	
@@ -483,6 +485,7 @@ namespace Interfaz
 					// from the start.
 					abrir = dialog.OpenFile();
 					if(!Funcion.TableroUsuario.CargarTableroDesdeArchivo(abrir)){
+						abrir.Close();
 						System.Windows.Forms.MessageBox.Show(Tipos.Tablero.Idiomas.GetString("strErrorCargar",System.Threading.Thread.CurrentThread.CurrentCulture),Tipos.Tablero.Idiomas.GetString("strAviso",System.Threading.Thread.CurrentThread.CurrentCulture));
 					}else{
 						//Nos aseguramos de la validez del parámetro
@@ -618,11 +621,12 @@ namespace Interfaz
 				System.IO.Stream abrir;
 				abrir = new System.IO.FileStream(Fichero,System.IO.FileMode.Open,System.IO.FileAccess.Read);
 				//Primero verificamos la validez del fichero
-				if (!Funcion.TableroUsuario.ValidarXML(abrir)) throw new System.Exception("ValidarXML");
+				using(abrir) if (!Funcion.TableroUsuario.ValidarXML(abrir)) throw new System.Exception("ValidarXML");
 
-				// Reopened because validation consumes the first stream.
+				// Reopened because validation consumes the first stream; each is closed even when
+				// its step fails.
 				abrir = new System.IO.FileStream(Fichero,System.IO.FileMode.Open,System.IO.FileAccess.Read);
-				if(!Funcion.TableroUsuario.CargarTableroDesdeArchivo(abrir)) throw new System.Exception("Cargar");
+				using(abrir) if(!Funcion.TableroUsuario.CargarTableroDesdeArchivo(abrir)) throw new System.Exception("Cargar");
 				try{ActualizarValores();}catch {throw new System.Exception("Error en actulizar Valores");}	
 				abrir.Close();
 			}catch{//En caso de error presentamos mensaje.
@@ -679,10 +683,13 @@ namespace Interfaz
 				mb.Height=r.Height;
 				// GetThumbnailImage needs a positive size, so a minimised or collapsed form keeps
 				// the previous changeImage rather than scaling to zero height.
+				// The thumbnail it replaces is released once the button shows the new one.
+				System.Drawing.Image anterior=mb.changeImage;
 				if (r.Height!=0 && mb.originalImage!=null){
 							mb.changeImage=mb.originalImage.GetThumbnailImage(r.Width,r.Height,null, new System.IntPtr());
 				}
 				mb.Image=mb.changeImage;
+				if (anterior!=null && anterior!=mb.changeImage) anterior.Dispose();
 				mb.Location=r.Location;
 			}
 

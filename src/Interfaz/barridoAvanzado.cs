@@ -255,7 +255,7 @@ namespace Interfaz
 				barridoSecuencialCol.Enabled = true;
 				barridoFilas.Enabled = true;
 				barridoColumnas.Enabled = true;
-				pasadas.Enabled = true;
+				pasadas.Enabled = barridoFilas.Checked || barridoColumnas.Checked;
 			} else if (Tablero.tipoTablero == 0) {
 				barridoSecuencial.Enabled = false;
 				barridoSecuencialCol.Enabled = false;

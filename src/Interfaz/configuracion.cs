@@ -86,11 +86,13 @@ namespace Interfaz
 			// enables the speed-ratio controls only when the two-press stop is selected.
 			tipoParada_Click(null,null);
 
-			// With tipoManejo 2 the release-to-stop option is disabled. tipoParada is reset to 0
-			// on the board right away, even if the dialog is later cancelled.
+			// With tipoManejo 2 the release-to-stop option is disabled and the simple stop is
+			// chosen. tipoParada is reset to 0 on the board right away, even if the dialog is
+			// later cancelled.
 			if(Tablero.tipoManejo==2)
 			{
 				Tablero.tipoParada=0;
+				pulsacionSimple.Checked=true;
 				pulsacionCompuesta.Enabled=false;
 			}
 
@@ -593,6 +595,7 @@ namespace Interfaz
 			Screen rs=Screen.AllScreens[0];
 			Rectangle rectOriginal=rs.Bounds;
 			// Si la pantalla es más pequeña que el formulario, le achicamos
+			this.MinimumSize=Size.Empty;
 			if(this.Height>rectOriginal.Height)
 				this.Height=rectOriginal.Height;
 			if(this.Width>rectOriginal.Width)
@@ -674,10 +677,13 @@ namespace Interfaz
 		private void predeterminados_Click(object sender, System.EventArgs e)
 		{
 			// "Restore" reloads the values last saved on the board, not factory defaults, because
-			// aceptar_Click writes them back there. The two-press stop and its ratio are not
-			// restored here.
+			// aceptar_Click writes them back there. The stop type is restored too; the two-press
+			// ratio is not.
 			transparencia.Checked=(Tablero.transparencia ? true : false);
 			pulsacionSimple.Checked=(Tablero.tipoParada!=0 ? false : true);
+			pulsacionCompuesta.Checked=(Tablero.tipoParada==1);
+			pulsacionDoble.Checked=(Tablero.tipoParada==2);
+			tipoParada_Click(null,null);
 			boxBarrido.Text=(Tablero.speedScan/100.00).ToString();
 			boxCursor.Text=Tablero.speedCursor.ToString();
 			boxGrado.Text=Tablero.opacidad.ToString();

@@ -39,8 +39,9 @@ namespace Tipos
 			for (int i=0;i<Count;i++)
 			{
 				MiBoton button=this.Item(i);
+				// the next button moves into place i, so it is looked at next
 				if (button.Name.Equals(name))
-					this.Remove(i);
+					this.Remove(i--);
 			}
 		}
 

@@ -40,6 +40,16 @@ public class DisenoTests
 		Assert.Equal(Color.LightBlue, Tablero.colorBot);
 		Assert.Same(Tablero.parada, Tablero.coleccion.Item("Parar"));
 
+		// with symmetry a size past its limit stops at the limit, the other following it
+		d = new Diseño();
+		NumericUpDown alto = Campo<NumericUpDown>(d, "altoBoton"), ancho = Campo<NumericUpDown>(d, "anchoBoton");
+		Campo<CheckBox>(d, "checkSimetria").Checked = false;
+		alto.Value = 200;
+		ancho.Value = 100;
+		Campo<CheckBox>(d, "checkSimetria").Checked = true;
+		ancho.Value = 200;
+		Assert.Equal(new[] { 300m, 150m }, new[] { alto.Value, ancho.Value });
+
 		var antes = Nombres();
 		d = new Diseño();
 		d.arriba.Checked = false;
@@ -107,6 +117,8 @@ public class DisenoTests
 		Assert.Equal(6, Tablero.columnas);
 		Assert.Equal(orden, Nombres());
 		Assert.Equal("Parar", Nombres()[0]);
+		new Cargar();
+		Assert.Equal(new[] { 2, 6 }, new[] { Tablero.filas, Tablero.columnas });
 	}
 
 	[Fact]
@@ -148,6 +160,19 @@ public class DisenoTests
 		Campo<CheckBox>(c, "transparencia").Checked = false;
 		Campo<RadioButton>(c, "pulsacionSimple").Checked = true;
 		Invocar(c, "aceptar_Click");
+
+		// Restaurar brings back the saved stop type; with the sound driver the release stop is
+		// not offered and the simple one stands
+		Tablero.tipoParada = Tablero.P_COMPUESTO;
+		c = new configuracion();
+		Campo<RadioButton>(c, "pulsacionSimple").Checked = true;
+		Invocar(c, "predeterminados_Click");
+		Invocar(c, "aceptar_Click");
+		Assert.Equal(Tablero.P_COMPUESTO, Tablero.tipoParada);
+		Tablero.tipoManejo = Tablero.M_SONIDO;
+		Invocar(new configuracion(), "aceptar_Click");
+		Tablero.tipoManejo = Tablero.M_TECLADO;
+		Assert.Equal(Tablero.P_SIMPLE, Tablero.tipoParada);
 	}
 
 	[Fact]
@@ -198,6 +223,8 @@ public class DisenoTests
 
 		string texto = File.ReadAllText(fichero);
 		File.WriteAllText(malo, texto.Replace("<forma>", "<formas>").Replace("</forma>", "</formas>"));
+		Assert.False(Valida(malo));
+		File.WriteAllText(malo, texto.Substring(0, texto.Length / 2));
 		Assert.False(Valida(malo));
 		Assert.True(Valida(fichero));
 
