@@ -7,7 +7,7 @@
 #include <stdio.h>
 #include <unistd.h>
 
-typedef struct { int dx, dy, mouseData, dwFlags, time, dwExtraInfo; } MOUSEINPUT;
+typedef struct { int dx, dy, mouseData, dwFlags, time; void *dwExtraInfo; } MOUSEINPUT;
 typedef struct { int type; MOUSEINPUT mi; } INPUT;
 
 static Display *dpy;
@@ -25,6 +25,8 @@ int SendInput(int nInputs, INPUT *pInputs, int cbSize)
 	/* button and press flag for each MOUSEEVENTF bit, from 0x2 to 0x40 */
 	static const int boton[] = { 1, 1, 3, 3, 2, 2 }, pulsado[] = { 1, 0, 1, 0, 1, 0 };
 	int i, b, hechos = 0;
+	if (cbSize != sizeof(INPUT))	/* as Windows: a record of another size is refused */
+		return 0;
 	pthread_mutex_lock(&cerrojo);
 	if (pantalla())
 		for (i = 0; i < nInputs; i++, hechos++)

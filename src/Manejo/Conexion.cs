@@ -20,6 +20,7 @@ namespace Manejo
         public static bool conectado = false; // para saber si se pudo conectar
         private static System.Net.Sockets.Socket sock;
         private static byte[] bytes;
+        private static System.Collections.Generic.List<byte> pendientes = new System.Collections.Generic.List<byte>(); // de un código aún no llegado entero
 
         /// <summary>
         /// Connects to port 11001 on the first address resolved for the server's host name.
@@ -56,6 +57,7 @@ namespace Manejo
                 }
                 catch
                 {
+                    sock.Close();
                     MessageBox.Show(Tablero.Idiomas.GetString("strErrorConexion", Thread.CurrentThread.CurrentCulture),
                         Tablero.Idiomas.GetString("strAviso", Thread.CurrentThread.CurrentCulture));
                     return false;
@@ -88,9 +90,9 @@ namespace Manejo
         }
 
         /// <summary>
-        /// Sends the integer 0 as four bytes in machine byte order. The first four bytes of the
-        /// reply must decode to 0; any other value or a socket error shows a message and returns
-        /// false.
+        /// Sends the integer 0 as four bytes in machine byte order. The reply must hold four bytes
+        /// that decode to 0; a shorter reply, any other value or a socket error shows a message and
+        /// returns false.
         /// </summary>
         public static bool Identificarse()
         {
@@ -108,7 +110,7 @@ namespace Manejo
 
                 // comprobar que se recibio confirmacion
                 int resultado = BitConverter.ToInt32(bytes, 0);
-                if (resultado != 0)
+                if (bytesRecibidos < 4 || resultado != 0)
                     throw new System.Exception();
                 return true;
             }
@@ -145,8 +147,8 @@ namespace Manejo
             // via socket escucha
             SocketEscucha se = (SocketEscucha)ar.AsyncState;
             // An empty read means the service closed the connection, so the socket is closed and
-            // the receive is not re-armed. Otherwise only the first four bytes are decoded, as one
-            // code.
+            // the receive is not re-armed. Otherwise every four bytes are one code; bytes left
+            // over wait for the rest of their code in the next read.
             byte[] data = se.GetRecievedData(ar);
 
             // si no lo hay, se cierra socket
@@ -154,7 +156,12 @@ namespace Manejo
             else
             {
                // se interpretan los datos
-                TratarDatos(BitConverter.ToInt32(data, 0));
+                pendientes.AddRange(data);
+                while (pendientes.Count >= 4)
+                {
+                    TratarDatos(BitConverter.ToInt32(pendientes.ToArray(), 0));
+                    pendientes.RemoveRange(0, 4);
+                }
 
                 // se reinicia la espera de datos
                 se.SetupRecieveCallback();

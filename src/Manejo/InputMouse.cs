@@ -11,8 +11,9 @@ namespace Manejo
 		#region Estructuras de datos
 
 		/// <summary>
-		/// Managed copy of the Win32 INPUT record for a mouse event. Its field order must match the
-		/// native layout, because SendInput gets its size from Marshal.SizeOf.
+		/// Managed copy of the Win32 INPUT record for a mouse event. Its field order and sizes must
+		/// match the native layout, because SendInput gets its size from Marshal.SizeOf: the extra
+		/// info is pointer-sized, as in a 64-bit process.
 		/// </summary>
 		public struct INPUT 
 		{
@@ -27,7 +28,7 @@ namespace Manejo
 			public int mouseData;
 			public int dwFlags;
 			public int time;
-			public int dwExtraInfo;
+			public System.IntPtr dwExtraInfo;
 		}
 
 		#endregion

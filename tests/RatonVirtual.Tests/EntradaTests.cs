@@ -1,5 +1,7 @@
 using System.Collections.Generic;
 using System.Drawing;
+using System.Net;
+using System.Net.Sockets;
 using System.Runtime.InteropServices;
 using System.Threading;
 using System.Windows.Forms;
@@ -91,6 +93,28 @@ public class EntradaTests
 		Assert.True(Programa.Esperar(() => Puntero().X > inicio.X + 20));
 		Programa.Pulsar(18);	// mov_stop
 		Assert.True(Programa.Esperar(Quieto));
+
+		// the program's receive, as it listens to the server: two codes in one read, then one
+		// code split over two reads
+		TcpListener escucha = new TcpListener(IPAddress.Loopback, 0);
+		escucha.Start();
+		Socket raton = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
+		raton.Connect(escucha.LocalEndpoint);
+		Socket servidor = escucha.AcceptSocket();
+		escucha.Stop();
+		new SocketEscucha(raton).SetupRecieveCallback();
+		List<MiBoton> pasos = new List<MiBoton>();
+		for (Tablero.activo = primero; pasos.Count < 2; pasos.Add(Tablero.activo))
+			MovimientoTablero.MoverDerecha();
+		Tablero.activo = primero;
+		servidor.Send(new byte[] { 4, 0, 0, 0, 4, 0, 0, 0 });	// sel_derecha twice
+		Assert.True(Programa.Esperar(() => Tablero.activo == pasos[1]));
+		Tablero.activo = primero;
+		servidor.Send(new byte[] { 4, 0 });
+		Thread.Sleep(300);
+		servidor.Send(new byte[] { 0, 0 });
+		Assert.True(Programa.Esperar(() => Tablero.activo == pasos[0]));
+		servidor.Close();
 	}
 
 	[Fact]
