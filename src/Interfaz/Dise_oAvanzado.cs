@@ -91,9 +91,10 @@ namespace Interfaz
 				{
 					components.Dispose();
 				}
-				// chivato is shared by every window: this one stops listening to it, and the
-				// images that cargarValores loaded are released.
+				// chivato is shared by every window: this one stops listening to it, a drag left
+				// pending here ends, and the images that cargarValores loaded are released.
 				chivato.TextChanged-=new EventHandler(chivato_TextChanged);
+				arrastre=null;
 				foreach(MiEtiqueta eti in panelOriginales.Controls)
 					eti.Image.Dispose();
 			}
