@@ -628,7 +628,6 @@ namespace Interfaz
 				abrir = new System.IO.FileStream(Fichero,System.IO.FileMode.Open,System.IO.FileAccess.Read);
 				using(abrir) if(!Funcion.TableroUsuario.CargarTableroDesdeArchivo(abrir)) throw new System.Exception("Cargar");
 				try{ActualizarValores();}catch {throw new System.Exception("Error en actulizar Valores");}	
-				abrir.Close();
 			}catch{//En caso de error presentamos mensaje.
 				System.Windows.Forms.MessageBox.Show(Tipos.Tablero.Idiomas.GetString("strErrorCargarUltima",System.Threading.Thread.CurrentThread.CurrentCulture),Tipos.Tablero.Idiomas.GetString("strAviso",System.Threading.Thread.CurrentThread.CurrentCulture),System.Windows.Forms.MessageBoxButtons.OK,System.Windows.Forms.MessageBoxIcon.Warning);
 				//Si falla la carga de _Last.XML debemos ejecutar la carga estándar de GDíscola, y esto se hace en defecto uniclick.
