@@ -489,7 +489,7 @@ namespace Interfaz
 						System.Windows.Forms.MessageBox.Show(Tipos.Tablero.Idiomas.GetString("strErrorCargar",System.Threading.Thread.CurrentThread.CurrentCulture),Tipos.Tablero.Idiomas.GetString("strAviso",System.Threading.Thread.CurrentThread.CurrentCulture));
 					}else{
 						//Nos aseguramos de la validez del parámetro
-						try{ActualizarValores();}catch {abrir.Close();System.Windows.Forms.MessageBox.Show(Tipos.Tablero.Idiomas.GetString("strErrorCargar",System.Threading.Thread.CurrentThread.CurrentCulture),Tipos.Tablero.Idiomas.GetString("strAviso",System.Threading.Thread.CurrentThread.CurrentCulture));return;}
+						try{ActualizarValores();}catch {System.Windows.Forms.MessageBox.Show(Tipos.Tablero.Idiomas.GetString("strErrorCargar",System.Threading.Thread.CurrentThread.CurrentCulture),Tipos.Tablero.Idiomas.GetString("strAviso",System.Threading.Thread.CurrentThread.CurrentCulture));return;}
 						//Paramos el barrido anterior e iniciamos con la carga nueva.
 						if (Funcion.Barrido.barriendo){Funcion.Barrido.pararBarrido();Funcion.Barrido.iniciarBarrido();}							abrir.Close();
 						
