@@ -71,11 +71,11 @@ namespace Funcion
             // a grid starts from its stored rows and columns
             fil = Tablero.filas;
             col = Tablero.columnas;
-            if (Tablero.tipoTablero == 1)
+            if (Tablero.tipoTablero == Tablero.T_HORIZONTAL)
                 ColocarBotonesHorizontal();
-            else if (Tablero.tipoTablero == 2)
+            else if (Tablero.tipoTablero == Tablero.T_VERTICAL)
                 ColocarBotonesVertical();
-            else if (Tablero.tipoTablero == 3)
+            else if (Tablero.tipoTablero == Tablero.T_CUADRICULA)
                 ColocarBotonesCuadricula();
             else ColocarBotonesSoloBoton();
 
@@ -136,7 +136,7 @@ namespace Funcion
         {
             // inicilización de los botones
 
-            if (diseño.parada.Checked && Tablero.tipoParada == 0)
+            if (diseño.parada.Checked && Tablero.tipoParada == Tablero.P_SIMPLE)
             {
                 // The index passed is Count before Add, so it equals the position the button takes
                 // in the collection. The order of these blocks is therefore the order of the
@@ -245,7 +245,7 @@ namespace Funcion
         private void ColocarBotonesHorizontal()
         {
             // horizontal
-            Tablero.tipoTablero = 1;
+            Tablero.tipoTablero = Tablero.T_HORIZONTAL;
             // The board becomes a single row as wide as the collection.
             col = Tablero.coleccion.Count;
             fil = 1;
@@ -268,7 +268,7 @@ namespace Funcion
         private void ColocarBotonesVertical()
         {
             // vertical
-            Tablero.tipoTablero = 2;
+            Tablero.tipoTablero = Tablero.T_VERTICAL;
 
             col = 1;
             fil = Tablero.coleccion.Count;
@@ -292,7 +292,7 @@ namespace Funcion
         private void ColocarBotonesCuadricula()
         {
             // cuadricula
-            Tablero.tipoTablero = 3;
+            Tablero.tipoTablero = Tablero.T_CUADRICULA;
 
             // The grid grows one step at a time, starting from the current fil and col. It adds a
             // row when rows equal columns and a column otherwise. From 1×1 with 7 buttons it goes
@@ -338,7 +338,7 @@ namespace Funcion
         private void ColocarBotonesSoloBoton()
         {
             // solo boton
-            Tablero.tipoTablero = 0;
+            Tablero.tipoTablero = Tablero.T_SOLOBOTON;
 
 
             foreach (MiBoton b in Tablero.coleccion)
@@ -368,7 +368,7 @@ namespace Funcion
             Tablero.ppal.Refresh();
 
             // redimensionamos el form de acorde a los botones que tenemos
-            if (Tablero.tipoTablero == 1)
+            if (Tablero.tipoTablero == Tablero.T_HORIZONTAL)
             {
                 // The width is one button per entry. Scan type 0 is set only when
                 // BarridoPorFases() returns true, and later only buttons that have an Image are
@@ -377,23 +377,23 @@ namespace Funcion
                     Tablero.anchoBoton * Tablero.coleccion.Count, Tablero.altoBoton);
 
                 // determinar el barrido en caso de que no sea soloBoton
-                if (Tablero.BarridoPorFases()) Tablero.tipoBarrido = 0;
+                if (Tablero.BarridoPorFases()) Tablero.tipoBarrido = Tablero.B_SEC_FIL;
             }
-            else if (Tablero.tipoTablero == 2)
+            else if (Tablero.tipoTablero == Tablero.T_VERTICAL)
             {
                 // The height is one button per entry. Scan type 1 is set only when
                 // BarridoPorFases() returns true.
                 Tablero.ppal.ClientSize = new Size(
                     Tablero.anchoBoton, Tablero.altoBoton * Tablero.coleccion.Count);
                 // determinar el barrido
-                if (Tablero.BarridoPorFases()) Tablero.tipoBarrido = 1;
+                if (Tablero.BarridoPorFases()) Tablero.tipoBarrido = Tablero.B_SEC_COL;
             }
-            else if (Tablero.tipoTablero == 3)
+            else if (Tablero.tipoTablero == Tablero.T_CUADRICULA)
                 Tablero.ppal.ClientSize = new Size(
                     Tablero.anchoBoton * col, Tablero.altoBoton * fil);
             else
             {
-                Tablero.tipoBarrido = 0;
+                Tablero.tipoBarrido = Tablero.B_SEC_FIL;
                 Tablero.ppal.ClientSize = new Size(
                     Tablero.anchoBoton, Tablero.altoBoton);
 
@@ -419,7 +419,7 @@ namespace Funcion
                 if (b.Image != null)
                     Tablero.ppal.Controls.Add(b);
 
-            if (Tablero.tipoTablero == 2)
+            if (Tablero.tipoTablero == Tablero.T_VERTICAL)
             {
                 // se fuerza el redimensionado para que se redibuje correctamente
                 Tablero.ppal.Size = new Size(Tablero.ppal.Width * 2, Tablero.ppal.Height);

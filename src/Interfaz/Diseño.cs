@@ -977,9 +977,9 @@ namespace Interfaz{
 
 			// tipoEstilo follows the combo's item order: 0 is blue, 1 is red, and any other value
 			// means the user style.
-			if(Tipos.Tablero.tipoEstilo==0)
+			if(Tipos.Tablero.tipoEstilo==Tipos.Tablero.E_AZUL)
 				comboEstilo.Text=Tipos.Tablero.Idiomas.GetString("strEstiloAzul",System.Threading.Thread.CurrentThread.CurrentCulture);
-			else if(Tipos.Tablero.tipoEstilo==1)		
+			else if(Tipos.Tablero.tipoEstilo==Tipos.Tablero.E_ROJO)		
 				comboEstilo.Text=Tipos.Tablero.Idiomas.GetString("strEstiloRojo",System.Threading.Thread.CurrentThread.CurrentCulture);
 			else
 				comboEstilo.Text=Tipos.Tablero.Idiomas.GetString("strEstiloUsuario",System.Threading.Thread.CurrentThread.CurrentCulture);
@@ -1286,13 +1286,13 @@ namespace Interfaz{
 			clicIzquierdo.Checked=(Tipos.Tablero.clicIzquierdo==null) ? false:true;
 					
 			//Tipo de w botones		
-			if(Tipos.Tablero.tipoTablero==3)
+			if(Tipos.Tablero.tipoTablero==Tipos.Tablero.T_CUADRICULA)
 				cuadricula.Checked=true;
-			else if(Tipos.Tablero.tipoTablero==0)
+			else if(Tipos.Tablero.tipoTablero==Tipos.Tablero.T_SOLOBOTON)
 				soloBoton.Checked=true;
-			else if(Tipos.Tablero.tipoTablero==1)
+			else if(Tipos.Tablero.tipoTablero==Tipos.Tablero.T_HORIZONTAL)
 				horizontal.Checked=true;
-			else if(Tipos.Tablero.tipoTablero==2)
+			else if(Tipos.Tablero.tipoTablero==Tipos.Tablero.T_VERTICAL)
 				vertical.Checked=true;
 			
 			//Tamaño de los botones
@@ -1332,7 +1332,7 @@ namespace Interfaz{
 			Tipos.Tablero.elementos=elementos;
 			// With the user style, the edited elements are also kept as the user set for next
 			// time.
-			if(Tipos.Tablero.tipoEstilo==2)
+			if(Tipos.Tablero.tipoEstilo==Tipos.Tablero.E_USUARIO)
 				Tipos.Tablero.elemUsuario=Tipos.Tablero.elementos;
 			
 			//Silencio			

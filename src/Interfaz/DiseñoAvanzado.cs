@@ -523,7 +523,7 @@ namespace Interfaz
 			if(Tipos.Tablero.NombreCorrecto(chivato.Text))
 			{
 				if(Tipos.Tablero.NombreCorrecto(chivato.Text))
-					if(Tipos.Tablero.tipoEstilo==0)
+					if(Tipos.Tablero.tipoEstilo==Tipos.Tablero.E_AZUL)
 						this.Cursor=new Cursor(Application.StartupPath+"/Cursores/EstiloAzul/"+chivato.Text+"Azul.cur");
 					else
 						this.Cursor=new Cursor(Application.StartupPath+"/Cursores/EstiloRojo/"+chivato.Text+"Rojo.cur");

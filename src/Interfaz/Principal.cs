@@ -402,7 +402,7 @@ namespace Interfaz
 			if (dt!=null) dt.Dispose();
 			if (ds!=null) ds.Dispose();
 			dc = new Driver_Clic.Driver_Clic();
-			Tipos.Tablero.tipoManejo = 1;
+			Tipos.Tablero.tipoManejo = Tipos.Tablero.M_RATON;
 		}
 
 		private void enter_Click(object sender, System.EventArgs e) {
@@ -411,7 +411,7 @@ namespace Interfaz
 			if (dc!=null) dc.Dispose();
 			if (ds!=null) ds.Dispose();
 			dt = new Driver_Teclado.Driver_Teclado();
-			Tipos.Tablero.tipoManejo = 0;
+			Tipos.Tablero.tipoManejo = Tipos.Tablero.M_TECLADO;
 		}
 
 		/// <summary>
@@ -425,7 +425,7 @@ namespace Interfaz
 			ds = new Driver_Sonido.Parametros();
 			ds.ShowInTaskbar=false;
 			ds.ShowDialog();
-			Tipos.Tablero.tipoManejo = 2;
+			Tipos.Tablero.tipoManejo = Tipos.Tablero.M_SONIDO;
 		}
 		#endregion
 
@@ -555,9 +555,9 @@ namespace Interfaz
 				this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
 				barra.Checked = false;
 				//Ajustamos el tamaño.
-				if (Tipos.Tablero.tipoTablero==0)
+				if (Tipos.Tablero.tipoTablero==Tipos.Tablero.T_SOLOBOTON)
 					ClientSize = new System.Drawing.Size(Tipos.Tablero.anchoBoton,Tipos.Tablero.altoBoton);
-				if (Tipos.Tablero.tipoTablero==2)
+				if (Tipos.Tablero.tipoTablero==Tipos.Tablero.T_VERTICAL)
 					ClientSize = new System.Drawing.Size(Tipos.Tablero.anchoBoton,Tipos.Tablero.altoBoton*Tipos.Tablero.coleccion.Count);
 				Tipos.Tablero.barra=false;
 			}else{
@@ -597,9 +597,9 @@ namespace Interfaz
 			barra_Click(null,null);
 
 			//manejo
-			if (Tipos.Tablero.tipoManejo==1) raton_Click(null,null);
-			else if (Tipos.Tablero.tipoManejo==0) enter_Click(null,null);
-			else if (Tipos.Tablero.tipoManejo==2) sonido_Click(null,null);
+			if (Tipos.Tablero.tipoManejo==Tipos.Tablero.M_RATON) raton_Click(null,null);
+			else if (Tipos.Tablero.tipoManejo==Tipos.Tablero.M_TECLADO) enter_Click(null,null);
+			else if (Tipos.Tablero.tipoManejo==Tipos.Tablero.M_SONIDO) sonido_Click(null,null);
 
 			//idioma
 			if (Tipos.Tablero.CultureInfo.Equals("es-ES")) castellano_Click(null,null); else ingles_Click(null,null);

@@ -229,34 +229,34 @@ namespace Interfaz
 		private void cargarValores () {
 			// Setting Checked fires the CheckedChanged handlers, which toggle the pass controls;
 			// the board-type block below runs after and sets the final Enabled state of pasadas.
-			if (Tablero.tipoBarrido == 0) barridoSecuencial.Checked = true;
-			else if (Tablero.tipoBarrido == 1) barridoSecuencialCol.Checked = true;
-			else if (Tablero.tipoBarrido == 2) barridoFilas.Checked = true;
-			else if (Tablero.tipoBarrido == 3) barridoColumnas.Checked = true;
+			if (Tablero.tipoBarrido == Tablero.B_SEC_FIL) barridoSecuencial.Checked = true;
+			else if (Tablero.tipoBarrido == Tablero.B_SEC_COL) barridoSecuencialCol.Checked = true;
+			else if (Tablero.tipoBarrido == Tablero.B_FILAS) barridoFilas.Checked = true;
+			else if (Tablero.tipoBarrido == Tablero.B_COLUMNAS) barridoColumnas.Checked = true;
 			
 			// Board types 1 and 2 allow only sequential scanning and type 3 allows all four modes.
 			// Type 0 disables every choice. Any other value leaves the designer states unchanged.
-			if (Tablero.tipoTablero == 1) {
+			if (Tablero.tipoTablero == Tablero.T_HORIZONTAL) {
 				barridoSecuencial.Enabled = true;
 				barridoSecuencialCol.Enabled = true;
 				barridoFilas.Enabled = false;
 				barridoColumnas.Enabled = false;
 				pasadas.Enabled = false;
 			}
-			else if (Tablero.tipoTablero == 2) {
+			else if (Tablero.tipoTablero == Tablero.T_VERTICAL) {
 				barridoSecuencial.Enabled = true;
 				barridoSecuencialCol.Enabled = true;
 				barridoFilas.Enabled = false;
 				barridoColumnas.Enabled = false;
 				pasadas.Enabled = false;
 			}
-			else if (Tablero.tipoTablero == 3) {
+			else if (Tablero.tipoTablero == Tablero.T_CUADRICULA) {
 				barridoSecuencial.Enabled = true;
 				barridoSecuencialCol.Enabled = true;
 				barridoFilas.Enabled = true;
 				barridoColumnas.Enabled = true;
 				pasadas.Enabled = barridoFilas.Checked || barridoColumnas.Checked;
-			} else if (Tablero.tipoTablero == 0) {
+			} else if (Tablero.tipoTablero == Tablero.T_SOLOBOTON) {
 				barridoSecuencial.Enabled = false;
 				barridoSecuencialCol.Enabled = false;
 				barridoFilas.Enabled = false;
@@ -273,13 +273,13 @@ namespace Interfaz
 			// The stored code is also the order of the radio buttons, so adding a mode means
 			// updating this chain and cargarValores together.
 			if (barridoSecuencial.Checked) 
-				Tablero.tipoBarrido = 0;
+				Tablero.tipoBarrido = Tablero.B_SEC_FIL;
 			else if (barridoSecuencialCol.Checked) 
-				Tablero.tipoBarrido = 1;
+				Tablero.tipoBarrido = Tablero.B_SEC_COL;
 			else if (barridoFilas.Checked) 
-				Tablero.tipoBarrido = 2;
+				Tablero.tipoBarrido = Tablero.B_FILAS;
 			else if (barridoColumnas.Checked) 
-				Tablero.tipoBarrido = 3;
+				Tablero.tipoBarrido = Tablero.B_COLUMNAS;
 
       // The title is refreshed here because the caption may reflect the new scanning mode.
       Tablero.CambiarTitulo(Tablero.Idiomas.GetString("strTitulo",System.Threading.Thread.CurrentThread.CurrentCulture));

@@ -70,9 +70,9 @@ namespace Interfaz
 			boxBarrido.Text=a.ToString();
 
 			//Seleccionamos el tipo de parada correspondiente
-			if(Tablero.tipoParada==0)
+			if(Tablero.tipoParada==Tablero.P_SIMPLE)
 				pulsacionSimple.Checked=true;
-			else if(Tablero.tipoParada==1)
+			else if(Tablero.tipoParada==Tablero.P_COMPUESTO)
 				pulsacionCompuesta.Checked=true;
 			else
 			{
@@ -89,9 +89,9 @@ namespace Interfaz
 			// With tipoManejo 2 the release-to-stop option is disabled and the simple stop is
 			// chosen. tipoParada is reset to 0 on the board right away, even if the dialog is
 			// later cancelled.
-			if(Tablero.tipoManejo==2)
+			if(Tablero.tipoManejo==Tablero.M_SONIDO)
 			{
-				Tablero.tipoParada=0;
+				Tablero.tipoParada=Tablero.P_SIMPLE;
 				pulsacionSimple.Checked=true;
 				pulsacionCompuesta.Enabled=false;
 			}
@@ -639,7 +639,7 @@ namespace Interfaz
 			// Tipo de parada
 			if(pulsacionSimple.Checked==true)
 			{
-				Tablero.tipoParada=0;
+				Tablero.tipoParada=Tablero.P_SIMPLE;
 				// parada may not exist yet. When it does, it is left off only for the
 				// release-to-stop mode.
 				if(Tablero.parada!=null)
@@ -647,13 +647,13 @@ namespace Interfaz
 			}
 			else if(pulsacionCompuesta.Checked==true)
 			{
-				Tablero.tipoParada=1;
+				Tablero.tipoParada=Tablero.P_COMPUESTO;
 				if(Tablero.parada!=null)
 					Tablero.parada.Enabled=false;
 			}
 			else
 			{
-				Tablero.tipoParada=2;
+				Tablero.tipoParada=Tablero.P_DOBLE;
 				// This is the reverse of the mapping in the constructor. Any text other than " 1/2
 				// " or " 1/3 " counts as 4.
 				Tablero.relacionVel=(relacionVelocidad.Text.Equals(" 1/2 ") ? 2 : relacionVelocidad.Text.Equals(" 1/3 ") ? 3 : 4);
@@ -680,9 +680,9 @@ namespace Interfaz
 			// aceptar_Click writes them back there. The stop type is restored too; the two-press
 			// ratio is not.
 			transparencia.Checked=(Tablero.transparencia ? true : false);
-			pulsacionSimple.Checked=(Tablero.tipoParada!=0 ? false : true);
-			pulsacionCompuesta.Checked=(Tablero.tipoParada==1);
-			pulsacionDoble.Checked=(Tablero.tipoParada==2);
+			pulsacionSimple.Checked=(Tablero.tipoParada!=Tablero.P_SIMPLE ? false : true);
+			pulsacionCompuesta.Checked=(Tablero.tipoParada==Tablero.P_COMPUESTO);
+			pulsacionDoble.Checked=(Tablero.tipoParada==Tablero.P_DOBLE);
 			tipoParada_Click(null,null);
 			boxBarrido.Text=(Tablero.speedScan/100.00).ToString();
 			boxCursor.Text=Tablero.speedCursor.ToString();

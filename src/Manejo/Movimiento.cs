@@ -132,7 +132,7 @@ namespace Manejo
 		{
 			if (t!=null && t.IsAlive)
 				t.Abort();
-			lento = Tablero.tipoParada.Equals(2) && !segundoMov;
+			lento = Tablero.tipoParada==Tablero.P_DOBLE && !segundoMov;
 			t = new Thread(new ThreadStart(moverMouse));	
 			// sin el contexto de este hilo, como el barrido (Barrido.comenzar)
 			using (ExecutionContext.SuppressFlow()) t.Start();
@@ -141,7 +141,7 @@ namespace Manejo
 			if (Barrido.barriendo)
 				Barrido.tMov.Abort();
 
-			if (Tablero.tipoParada==0)
+			if (Tablero.tipoParada==Tablero.P_SIMPLE)
 			{
 				if (Tablero.parada!=null)
 				{
@@ -154,7 +154,7 @@ namespace Manejo
 				if (!Tablero.BarridoPorFases())
 					Tablero.CambiarTitulo(Tablero.Idiomas.GetString("strParar", Thread.CurrentThread.CurrentCulture));
 			}
-			else if (Tablero.tipoParada==1)
+			else if (Tablero.tipoParada==Tablero.P_COMPUESTO)
 			{
 				moviendo=true;
 			}
@@ -178,7 +178,7 @@ namespace Manejo
 					Tablero.CambiarTitulo(Tablero.Idiomas.GetString("strParar", Thread.CurrentThread.CurrentCulture));
 				}
 			}
-			if (Tablero.tipoTablero==0)
+			if (Tablero.tipoTablero==Tablero.T_SOLOBOTON)
 				Cargar.cambiarVista();
 		}
 		

@@ -33,7 +33,7 @@ namespace Manejo
             Conexion.Enviar(10);
             // With manejo mode 1 (M_RATON) there is a 10 ms pause before pressing, so the user's
             // own activating click is not merged with the injected ones.
-            if (Tablero.tipoManejo == 1)
+            if (Tablero.tipoManejo == Tablero.M_RATON)
                 Thread.Sleep(10);
             InputMouse.accionMouse(MOUSEEVENTF_LEFTDOWN,0,0);
             InputMouse.accionMouse(MOUSEEVENTF_LEFTUP,0,0);            
@@ -64,7 +64,7 @@ namespace Manejo
         public static void arrastrar()
         {
             Conexion.Enviar(10);
-            if (Tablero.tipoManejo == 1)
+            if (Tablero.tipoManejo == Tablero.M_RATON)
                 Thread.Sleep(10);
             // A drag takes two selections: the first one holds the left button down, the second
             // releases it, and arrastrando says which comes next.

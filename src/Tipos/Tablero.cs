@@ -62,16 +62,16 @@ namespace Tipos
         public static bool barra = true;
         public static int anchoBoton = 50;
         public static int altoBoton = 50;
-        public static int tipoEstilo = 0;
-        public static int tipoTablero = 1;
-        public static int tipoParada = 0;
-        public static int tipoBarrido = 0;
+        public static int tipoEstilo = E_AZUL;
+        public static int tipoTablero = T_HORIZONTAL;
+        public static int tipoParada = P_SIMPLE;
+        public static int tipoBarrido = B_SEC_FIL;
         /// <summary>
         /// primeraFase is meaningful only when BarridoPorFases() is true.
         /// </summary>
         public static bool primeraFase = true;
         public static int pasadas = 3;
-        public static int tipoManejo = 0;
+        public static int tipoManejo = M_TECLADO;
         public static int filas;
         public static int columnas;
 
@@ -155,7 +155,7 @@ namespace Tipos
             if(txt.Equals(Tablero.Idiomas.GetString("strTitulo", Thread.CurrentThread.CurrentCulture)))
                 ppal.Icon = new Icon(Application.StartupPath + "/Iconos/ClicAzul.ico");
             else
-                if(tipoEstilo == 1)
+                if(tipoEstilo == E_ROJO)
                     ppal.Icon = new Icon(Application.StartupPath + "/Iconos/EstiloRojo/" + txt + "Rojo.ico");
                 else
                     ppal.Icon = new Icon(Application.StartupPath + "/Iconos/EstiloAzul/" + txt + "Azul.ico");
@@ -405,9 +405,9 @@ namespace Tipos
         //Devuelve el indice en el vecor de códigos del /cod/ recibido
         private static int IndiceCodigo(int cod)
         {
-            // The bound of 20 must equal codigos.Length and nomCod.Length; both arrays are matched
-            // by position, so codigos[i] translates to nomCod[i].
-            for (int i = 0; i < 20; i++)
+            // nomCod must be as long as codigos; both arrays are matched by position, so
+            // codigos[i] translates to nomCod[i].
+            for (int i = 0; i < codigos.Length; i++)
                 if (codigos[i] == cod)
                     return i;
             return -1;
