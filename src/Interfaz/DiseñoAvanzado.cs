@@ -630,7 +630,7 @@ namespace Interfaz
 					mc.Add(new MiBoton("Nada", i));
 			}
 			// Cargar receives the new collection and shape and redraws the main board.
-			Cargar cargar=new Cargar(mc, fil, col, this.radioSoloBoton.Checked);//Cargamos los nuevos datos y redibujamos el formulario principal
+			new Cargar(mc, fil, col, this.radioSoloBoton.Checked);//Cargamos los nuevos datos y redibujamos el formulario principal
 
 			// A running sweep is restarted so it follows the new layout.
 			if(Barrido.barriendo)//Si estaba barriendo se reinicia

@@ -577,7 +577,7 @@ namespace Interfaz
 			// one; 115x28 is the starting client size used before that.
 			this.BackgroundImage=null;
 			this.ClientSize=new System.Drawing.Size(115,28);
-			Funcion.Cargar ca=new Funcion.Cargar();	
+			new Funcion.Cargar();	
 
 			//Añadimos la opción extra de no enviar nada.
 			if (!Tipos.Tablero.elementos.Existe("Nada"))
@@ -634,7 +634,7 @@ namespace Interfaz
 				Tipos.Tablero.cargarElementos();
 				Tipos.Tablero.elemUsuario=Tipos.Tablero.elementos;
 				// Cargar built with a Diseño builds the standard board.
-				Funcion.Cargar c=new Funcion.Cargar(new Diseño());
+				new Funcion.Cargar(new Diseño());
 				try {enter_Click(null,null);}catch{System.Windows.Forms.MessageBox.Show(Tipos.Tablero.Idiomas.GetString("strErrorCargarUltima",System.Threading.Thread.CurrentThread.CurrentCulture),Tipos.Tablero.Idiomas.GetString("strAviso",System.Threading.Thread.CurrentThread.CurrentCulture),System.Windows.Forms.MessageBoxButtons.OK,System.Windows.Forms.MessageBoxIcon.Warning);}
 				
 			}

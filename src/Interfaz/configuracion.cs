@@ -66,8 +66,7 @@ namespace Interfaz
 			boxCursor.Text=trackCursor.Value.ToString();
 			// Dividing by 100.00 makes this a double division, so the tenths keep their fraction.
 			// For example, a track value of 1250 shows as 12.5 in the box.
-			double a=trackBarrido.Value/100.00;
-			boxBarrido.Text=a.ToString();
+			boxBarrido.Text=(trackBarrido.Value/100.00).ToString();
 
 			//Seleccionamos el tipo de parada correspondiente
 			if(Tablero.tipoParada==Tablero.P_SIMPLE)
@@ -631,7 +630,7 @@ namespace Interfaz
 			}
 			// The track holds a percentage from 10 to 100, while Form.Opacity takes 0.1 to 1.0.
 			// For example, 75 becomes 0.75.
-			Tablero.ppal.Opacity=(double)(trackOpacidad.Value/100.00);	// Variamos la opacidad
+			Tablero.ppal.Opacity=trackOpacidad.Value/100.00;	// Variamos la opacidad
 			Tablero.opacidad=trackOpacidad.Value;
 			Tablero.speedScan=trackBarrido.Value;
 			Tablero.speedCursor=trackCursor.Value;

@@ -102,7 +102,7 @@ namespace Manejo
                 bytes = new byte[1024];
                 byte[] cod = BitConverter.GetBytes(0);
 
-                int bytesEnviados = sock.Send(cod); // enviamos
+                sock.Send(cod); // enviamos
 
                 // esperar a recibir confirmacion
                 bytes = new byte[1024];
@@ -132,7 +132,7 @@ namespace Manejo
             try
             {
                 byte[] cod = BitConverter.GetBytes(codigo);
-                int bytesEnviados = sock.Send(cod);
+                sock.Send(cod);
             }
             catch
             {
@@ -233,7 +233,7 @@ namespace Manejo
             if (sock.Available > 0 && sock.Connected)
             {
                 // A single read of at most bytes.Length bytes, whose data is discarded.
-                int recibidos= sock.Receive(bytes);
+                sock.Receive(bytes);
             }
         }
     }

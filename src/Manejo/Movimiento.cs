@@ -197,8 +197,7 @@ namespace Manejo
 			// Runs until the thread is aborted, by parar or by the next move.
 			for(;;)
 			{
-				int mouse = MOUSEEVENTF_MOVE;
-				InputMouse.accionMouse(mouse, InputMouse.dx, InputMouse.dy);
+				InputMouse.accionMouse(MOUSEEVENTF_MOVE, InputMouse.dx, InputMouse.dy);
 				Thread.Sleep(aceleracion);
 				InputMouse.GetCursorPos(out p);
 				// On reaching the last pixel of an edge, the cursor jumps to the opposite edge.
