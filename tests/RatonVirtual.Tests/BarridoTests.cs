@@ -7,7 +7,7 @@ using Manejo;
 using Tipos;
 using Xunit;
 
-/// <summary>J2: the scan over a 2×3 grid board (Clic Arriba Nada / Abajo Izquierda Derecha) with Izquierda disabled.</summary>
+/// <summary>The scan over a 2×3 grid board (Clic Arriba Nada / Abajo Izquierda Derecha) with Izquierda disabled.</summary>
 public class BarridoTests : System.IDisposable
 {
 	readonly Programa programa;

@@ -8,7 +8,7 @@ using Tipos;
 using Xunit;
 using static Programa;
 
-/// <summary>J6–J9, J12, J13: the design and settings dialogs, the language and the board files.</summary>
+/// <summary>The design and settings dialogs, the language and the board files.</summary>
 public class DisenoTests
 {
 	readonly Programa programa;

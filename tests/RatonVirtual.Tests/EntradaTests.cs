@@ -10,7 +10,7 @@ using Manejo;
 using Tipos;
 using Xunit;
 
-/// <summary>J3–J5: switch codes through the server, moving the pointer, clicks on the X display.</summary>
+/// <summary>Switch codes through the server, moving the pointer, clicks on the X display.</summary>
 public class EntradaTests
 {
 	readonly Programa programa;

@@ -6,7 +6,7 @@ using Tipos;
 using Xunit;
 using static Programa;
 
-/// <summary>J10, J11, J14–J16: the main window's menus, exit and restart, resizing.</summary>
+/// <summary>The main window's menus, exit and restart, resizing.</summary>
 public class VentanaTests
 {
 	readonly Programa programa;
