@@ -1,10 +1,6 @@
-#region
-
 using System.Globalization;
 using System.Threading;
 using Tipos;
-
-#endregion
 
 namespace Manejo
 {
