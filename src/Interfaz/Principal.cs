@@ -26,7 +26,7 @@ namespace Interfaz
 		static Driver_Clic.Driver_Clic dc;
 		static Driver_Teclado.Driver_Teclado dt;
 		static Driver_Sonido.Parametros ds;
-		static Servidor.Servidor d;
+		static Servidor.Servidor servidor;
 		/// <summary>
 		/// Punto de entrada principal de la aplicación.
 		/// </summary>
@@ -62,7 +62,7 @@ namespace Interfaz
 			if (dc != null) dc.Dispose();			
 			if (dt != null) dt.Dispose();	
 			if (ds != null) ds.Dispose();
-			if (d != null) d.Dispose();
+			if (servidor != null) servidor.Dispose();
 
 			base.Dispose( disposing );
 		}
@@ -74,7 +74,7 @@ namespace Interfaz
 			//
 			// Necesario para admitir el Diseñador de Windows Forms
 			//
-			d=new Servidor.Servidor();
+			servidor=new Servidor.Servidor();
 			InitializeComponent();
 
 			
